@@ -109,7 +109,7 @@ namespace WindowsFormsApp1
             if (opfldlg.ShowDialog() == DialogResult.OK)
             {
                 Bitmap img = new Bitmap(@opfldlg.FileName);
-                Mat des = Cv2.ImRead(@opfldlg.FileName);
+                Mat des = BitmapToMat(img);
 
                 RemoveColours(des);
 
@@ -157,7 +157,7 @@ namespace WindowsFormsApp1
             cluster.FilterByBlob(clone, result, withFilter);
             if (!TogglePopups.Checked)
             {
-                using (new Window("Image", WindowMode.Normal, result))
+                using (new Window("Image", result, WindowFlags.Normal))
                 {
                     
                 }
@@ -298,7 +298,7 @@ namespace WindowsFormsApp1
                 }
                 if (!TogglePopups.Checked)
                 {
-                    using (new Window("Selected", WindowMode.Normal, BitmapToMat(bmp)))
+                    using (new Window("Selected", BitmapToMat(bmp), WindowFlags.Normal))
                     {
                     }
                 }
@@ -680,7 +680,7 @@ namespace WindowsFormsApp1
 
         private void button1_Click(object sender, EventArgs e)
         {
-            if (OriginalImage != null && receiptTemplate.TemplateSegments != null)
+            if (OriginalImage != null && receiptTemplateSegments != null)
             {
                 if (AnnotatedImage != null)
                 {
@@ -692,7 +692,7 @@ namespace WindowsFormsApp1
                 using (Graphics g = Graphics.FromImage(AnnotatedImage))
                 {
 
-                    foreach (TemplateSegment seg in receiptTemplate.TemplateSegments)
+                    foreach (TemplateSegment seg in receiptTemplateSegments)
                     {
                         Pen p;
                         switch (seg.Type)
@@ -728,7 +728,7 @@ namespace WindowsFormsApp1
             receiptTemplate.TemplateSegments = null;
             receiptTemplateSegments = tmptSAv;
             gridRowIndex = -1;
-            segmentGridView.DataSource = typeof(List<>);
+            segmentGridView.DataSource = null;
             segmentGridView.DataSource = receiptTemplate.TemplateSegments;
             segmentGridView.Refresh();
             deleteAll.Visible = false;
@@ -981,7 +981,7 @@ namespace WindowsFormsApp1
         }
         private void updateGrid()
         {
-            segmentGridView.DataSource = typeof(List<>);
+            segmentGridView.DataSource = null;
 
             segmentGridView.DataSource = receiptTemplate.TemplateSegments;
 

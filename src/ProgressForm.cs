@@ -567,7 +567,7 @@ namespace WindowsFormsApp1
             //Method for getting all saved templates from DB
             public void populateGridContents()
         {
-            templatesGrid.DataSource = typeof(List<>);
+            templatesGrid.DataSource = null;
             templateNames.Clear();
 
             string sql = string.Format("SELECT TEMPLATE_NAME FROM TEMPLATE");

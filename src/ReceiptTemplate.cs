@@ -9,7 +9,6 @@ using System.IO;
 
 using WindowsFormsApp1;
 using Tesseract;
-using Tesseract.Internal;
 using IronOcr;
 using System.Windows.Forms;
 

@@ -1,0 +1,9 @@
+namespace WindowsFormsApp1
+{
+    public enum OCREngine
+    {
+        AZURE,
+        IRON,
+        TESSERACT
+    }
+}

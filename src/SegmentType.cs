@@ -1,0 +1,10 @@
+namespace WindowsFormsApp1
+{
+    public enum SegmentType
+    {
+        HEADER,
+        FOOTER,
+        CONTENT,
+        OTHER
+    }
+}
