@@ -70,4 +70,83 @@ public class FormTests
         Assert.Equal(Color.Green.ToArgb(), shown.GetPixel(content.X, content.Y + 50).ToArgb());
         Assert.Equal(Color.Blue.ToArgb(), shown.GetPixel(footer.X, footer.Y + 30).ToArgb());
     }
+
+    [Fact]
+    public void OcrReadsTheSegmentsTextWithEitherEngine()
+    {
+        Bitmap word = new Bitmap(300, 80);
+        using (Graphics g = Graphics.FromImage(word))
+        {
+            g.Clear(Color.White);
+            g.DrawString("RECEIPT 42", new Font(FontFamily.GenericSansSerif, 24), Brushes.Black, 10, 20);
+        }
+        TemplateSegment segment = new TemplateSegment(new Rectangle(Point.Empty, word.Size), word, SegmentType.HEADER);
+        segment.GetSegmentTextWithTesseract();
+        Assert.Equal("RECEIPT 42", segment.BaseImageText.Trim());
+        segment.BaseImageText = null;
+        segment.getSegmentTextWithIron();
+        Assert.Equal("RECEIPT 42", segment.BaseImageText.Trim());
+    }
+
+    [SkippableFact]
+    public void ShowTemplateLinksSubtypesToParentsWithTheirCandidatesAndFillsGridAndTree()
+    {
+        Skip.IfNot(Environment.Is64BitProcess, X64);
+        App.Seed("HEADER", "SHOP_TITLE", "Maxima", "Rimi");
+        Form1 form = App.Uploaded("SHOP TITLE", "Milk 1,20");
+        App.Get<RadioButton>(form, "radioButtonHeader").Checked = true;
+        App.Drag(form, new Rectangle(5, 5, 230, 40));
+        App.Get<ListBox>(form, "listBoxHeader").SelectedItem = "SHOP_TITLE";
+        App.Drag(form, new Rectangle(10, 10, 200, 30));
+        App.Click(form, "buttonShowTemplate_Click");
+
+        TemplateSegment parent = form.receiptTemplateSegments[0], child = form.receiptTemplateSegments[1];
+        Assert.Equal(new[] { child }, parent.ChildSegments);
+        Assert.Equal(new[] { "Maxima", "Rimi" }, child.Candidates);
+        Assert.Contains("TITLE", parent.BaseImageText);
+        DataGridView grid = App.Get<DataGridView>(form, "segmentGridView");
+        Assert.Equal(2, grid.Rows.Count);
+        Assert.Equal(new[] { "Statisks segments", "Segmenta tips", "Segmenta apakštips", "OCR iegūtais teksts" },
+            grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText).OrderBy(h => h != "Statisks segments").ThenBy(h => h != "Segmenta tips").ThenBy(h => h != "Segmenta apakštips"));
+        TreeNode root = App.Get<TreeView>(form, "TemplateSegmentTreeView").Nodes[0];
+        Assert.Equal("HEADER", root.Nodes[0].Text);
+        Assert.Equal("SHOP_TITLE", root.Nodes[0].Nodes[0].Text);
+    }
+
+    [SkippableFact]
+    public void GridEditsKeepTheFixedTextAndAGoodsRangeAndRefuseAMinAboveTheMax()
+    {
+        Skip.IfNot(Environment.Is64BitProcess, X64);
+        App.Seed("CONTENT", "GOODS", "Bread", "Milk");
+        Form1 form = App.Uploaded("Bread 1,20");
+        App.Get<RadioButton>(form, "radioButtonContents").Checked = true;
+        App.Drag(form, new Rectangle(5, 5, 230, 60));
+        App.Get<ListBox>(form, "listBoxContents").SelectedItem = "GOODS";
+        App.Drag(form, new Rectangle(10, 10, 200, 30));
+        App.Click(form, "buttonShowTemplate_Click");
+        TemplateSegment goods = form.receiptTemplateSegments[1];
+
+        App.Call(form, "segmentGridView_CellClick", form, new DataGridViewCellEventArgs(0, 1));
+        App.Get<RichTextBox>(form, "richTextBoxInfo").Text = "Bread 1,25";
+        NumericUpDown min = App.Get<NumericUpDown>(form, "generatedGoodsLimitMin"), max = App.Get<NumericUpDown>(form, "generatedGoodsLimitMax");
+        min.Value = 2;
+        max.Value = 5;
+        using (App.Answer(DialogResult.OK))
+        {
+            App.Click(form, "buttonSaveSegmentFix_Click");
+            App.Click(form, "saveProductRanges_Click");
+            min.Value = 4;
+            max.Value = 3;
+            App.Click(form, "saveProductRanges_Click");
+        }
+        Assert.Equal("Bread 1,25", goods.BaseImageText);
+        Assert.Equal(2, goods.CandidateRangeMin);
+        Assert.Equal(5, goods.CandidateRangeMax);
+
+        using (App.Answer(DialogResult.OK))
+        {
+            App.Click(form, "deleteSegment_Click");
+        }
+        Assert.Equal(1, App.Get<DataGridView>(form, "segmentGridView").Rows.Count);
+    }
 }
