@@ -1,0 +1,101 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using WindowsFormsApp1;
+
+public class GenerateTests
+{
+    static TemplateSegment Segment(int y, int height, SegmentType type, string text, string subtype = null)
+    {
+        Rectangle area = new Rectangle(5, y, 290, height);
+        TemplateSegment segment = subtype == null ? new TemplateSegment(area, new Bitmap(290, height), type)
+            : new TemplateSegment(area, new Bitmap(290, height), type, subtype);
+        segment.BaseImageText = text;
+        if (subtype != null)
+        {
+            segment.queryBuilder(type.ToString(), subtype);
+        }
+        return segment;
+    }
+
+    // A receipt with a shop name in its header, goods in its contents and a grand total in its footer.
+    static ReceiptTemplate Template(string name, int copies)
+    {
+        ReceiptTemplate template = new ReceiptTemplate { TemplateName = name, CopiesCount = copies, SourceImage = new Bitmap(300, 200) };
+        template.TemplateSegments = new List<TemplateSegment>
+        {
+            Segment(0, 50, SegmentType.HEADER, "ACME STORE\nRiga"),
+            Segment(5, 20, SegmentType.HEADER, "ACME STORE", "SHOP_NAME"),
+            Segment(60, 80, SegmentType.CONTENT, "Bread 1,20"),
+            Segment(65, 20, SegmentType.CONTENT, "Bread 1,20", "GOODS"),
+            Segment(150, 40, SegmentType.FOOTER, "TOTAL 5,00"),
+            Segment(155, 20, SegmentType.FOOTER, "TOTAL 5,00", "GRAND_TOTAL"),
+        };
+        template.TemplateSegments[3].CandidateRangeMin = 2;
+        template.TemplateSegments[3].CandidateRangeMax = 4;
+        template.LinkSegments();
+        return template;
+    }
+
+    static string Folder()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        Directory.CreateDirectory(folder);
+        return folder;
+    }
+
+    [Fact]
+    public void GenerateSavesEveryCopyAsImageAndAnnotationWithNewTexts()
+    {
+        App.Seed("HEADER", "SHOP_NAME", "Maxima", "Rimi");
+        App.Seed("CONTENT", "GOODS", "Cheese", "Apples");
+        ReceiptTemplate template = Template("Veikals", 3);
+        string folder = Folder();
+        using (App.Answer(DialogResult.OK))
+        {
+            template.ProcessSegments(Path.Combine(folder, "out"));
+        }
+
+        Assert.Equal(3, Directory.GetFiles(folder, "*.bmp").Length);
+        string[] annotations = Directory.GetFiles(folder, "*.json").Select(File.ReadAllText).ToArray();
+        Assert.Equal(3, annotations.Length);
+        foreach (string json in annotations)
+        {
+            Assert.Contains("\"TemplateName\" :\"Veikals\"", json);
+            Assert.Matches("\"Candidate\":\"(Maxima|Rimi)\"", json);
+            Assert.Matches("\"Product\":\"\\w+\",\"Price\":\"\\d+[.,]\\d\\d\"", json);
+            Assert.Matches("\"Printed Text\":\"(Maxima|Rimi) Riga", json);
+        }
+    }
+
+    [Fact]
+    public void NoiseAndRotationOverABackgroundGiveAnImageOfTheBackgroundsScaledSize()
+    {
+        ReceiptTemplate template = Template("Fons", 1);
+        template.Noise = 3;
+        template.RotationMin = 90;
+        template.RotationMax = 90;
+        template.BackgroundImg = new Bitmap(40, 40);
+        using (Graphics g = Graphics.FromImage(template.BackgroundImg))
+        {
+            g.Clear(Color.Teal);
+        }
+        string folder = Folder();
+        using (App.Answer(DialogResult.OK))
+        {
+            template.ProcessSegments(Path.Combine(folder, "out"));
+        }
+
+        IEnumerable<Bitmap> parts = template.TemplateSegments.Where(s => s.SubType == null).Select(s => s.postProcessed);
+        int turnedWidth = parts.Sum(p => p.Height), turnedHeight = parts.Max(p => p.Width);
+        using (Bitmap image = new Bitmap(Directory.GetFiles(folder, "*.bmp").Single()))
+        {
+            Assert.InRange(image.Width, turnedWidth + turnedWidth / 9, turnedWidth + turnedWidth / 2);
+            Assert.InRange(image.Height, turnedHeight + turnedHeight / 9, turnedHeight + turnedHeight / 2);
+            Assert.Equal(Color.Teal.ToArgb(), image.GetPixel(image.Width - 10, image.Height - 10).ToArgb());
+        }
+    }
+}
