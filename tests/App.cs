@@ -17,6 +17,11 @@ static class App
     static App()
     {
         Application.EnableVisualStyles();
+    }
+
+    // An empty master.mdb, made from the schema by the program's own first connection.
+    public static void NewDatabase()
+    {
         File.Delete("master.mdb");
         new DbSubtypesAdmin().Dispose();
     }
@@ -68,15 +73,15 @@ static class App
         }
     }
 
-    // Answers every modal dialog that opens while it runs, as a user would with the given button.
-    public static Timer Answer(DialogResult result, string fileName = null)
+    // Answers every modal dialog that opens while it runs with its default button (OK, Open), as a user would.
+    public static Timer Answer()
     {
         Timer timer = new Timer { Interval = 200 };
         timer.Tick += (s, e) =>
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
             {
-                form.DialogResult = result;
+                form.AcceptButton.PerformClick();
             }
         };
         timer.Start();

@@ -8,6 +8,11 @@ using WindowsFormsApp1;
 
 public class FormTests
 {
+    public FormTests()
+    {
+        App.NewDatabase();
+    }
+
     const string X64 = "The OpenCV runtime served here is for x64 only.";
 
     [Fact]
@@ -131,7 +136,7 @@ public class FormTests
         NumericUpDown min = App.Get<NumericUpDown>(form, "generatedGoodsLimitMin"), max = App.Get<NumericUpDown>(form, "generatedGoodsLimitMax");
         min.Value = 2;
         max.Value = 5;
-        using (App.Answer(DialogResult.OK))
+        using (App.Answer())
         {
             App.Click(form, "buttonSaveSegmentFix_Click");
             App.Click(form, "saveProductRanges_Click");
@@ -143,7 +148,7 @@ public class FormTests
         Assert.Equal(2, goods.CandidateRangeMin);
         Assert.Equal(5, goods.CandidateRangeMax);
 
-        using (App.Answer(DialogResult.OK))
+        using (App.Answer())
         {
             App.Click(form, "deleteSegment_Click");
         }

@@ -8,6 +8,13 @@ using WindowsFormsApp1;
 
 public class GenerateTests
 {
+    public GenerateTests()
+    {
+        App.NewDatabase();
+        App.Seed("HEADER", "SHOP_NAME", "Maxima", "Rimi");
+        App.Seed("CONTENT", "GOODS", "Cheese", "Apples");
+    }
+
     static TemplateSegment Segment(int y, int height, SegmentType type, string text, string subtype = null)
     {
         Rectangle area = new Rectangle(5, y, 290, height);
@@ -22,7 +29,7 @@ public class GenerateTests
     }
 
     // A receipt with a shop name in its header, goods in its contents and a grand total in its footer.
-    static ReceiptTemplate Template(string name, int copies)
+    internal static ReceiptTemplate Template(string name, int copies)
     {
         ReceiptTemplate template = new ReceiptTemplate { TemplateName = name, CopiesCount = copies, SourceImage = new Bitmap(300, 200) };
         template.TemplateSegments = new List<TemplateSegment>
@@ -50,11 +57,9 @@ public class GenerateTests
     [Fact]
     public void GenerateSavesEveryCopyAsImageAndAnnotationWithNewTexts()
     {
-        App.Seed("HEADER", "SHOP_NAME", "Maxima", "Rimi");
-        App.Seed("CONTENT", "GOODS", "Cheese", "Apples");
         ReceiptTemplate template = Template("Veikals", 3);
         string folder = Folder();
-        using (App.Answer(DialogResult.OK))
+        using (App.Answer())
         {
             template.ProcessSegments(Path.Combine(folder, "out"));
         }
@@ -84,7 +89,7 @@ public class GenerateTests
             g.Clear(Color.Teal);
         }
         string folder = Folder();
-        using (App.Answer(DialogResult.OK))
+        using (App.Answer())
         {
             template.ProcessSegments(Path.Combine(folder, "out"));
         }

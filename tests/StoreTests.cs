@@ -1,0 +1,119 @@
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using WindowsFormsApp1;
+
+public class StoreTests
+{
+    public StoreTests()
+    {
+        App.NewDatabase();
+        App.Seed("HEADER", "SHOP_NAME", "Maxima", "Rimi");
+        App.Seed("CONTENT", "GOODS", "Cheese", "Apples");
+        App.Seed("FOOTER", "GRAND_TOTAL");
+    }
+
+    // Saves the generation tests' template under the name, through the save dialog's own button.
+    static ReceiptTemplate Save(string name)
+    {
+        ReceiptTemplate template = GenerateTests.Template("Jauna Čeka Veidne", 4);
+        template.Noise = 2;
+        template.RotationMin = -5;
+        template.RotationMax = 5;
+        template.BackgroundImg = new Bitmap(30, 20);
+        ProgressForm dialog = new ProgressForm(true, template);
+        App.Get<TextBox>(dialog, "newTemplateName").Text = name;
+        using (App.Answer())
+        {
+            App.Click(dialog, "saveTemplate_Click");
+        }
+        return template;
+    }
+
+    [Fact]
+    public void ASavedTemplateLoadsBackAndItsNameCannotBeTakenAgain()
+    {
+        ReceiptTemplate saved = Save("Veikals");
+        Save("Veikals");
+        Assert.Equal(1, App.Count("SELECT COUNT(*) FROM TEMPLATE"));
+
+        ReceiptTemplate loaded = new ProgressForm(false, null).loadTemplateFromDb(new StringValue("Veikals"));
+        Assert.Equal("Veikals", loaded.TemplateName);
+        Assert.Equal(new[] { 4, 2, -5, 5 }, new[] { loaded.CopiesCount, loaded.Noise, loaded.RotationMin, loaded.RotationMax });
+        Assert.Equal(saved.SourceImage.Size, loaded.SourceImage.Size);
+        Assert.Equal(new Size(30, 20), loaded.BackgroundImg.Size);
+        Assert.Equal(saved.TemplateSegments.Select(s => s.Type + " " + s.SubType + " " + s.RegionRect + " " + s.CandidateRangeMin + "-" + s.CandidateRangeMax),
+            loaded.TemplateSegments.Select(s => s.Type + " " + s.SubType + " " + s.RegionRect + " " + s.CandidateRangeMin + "-" + s.CandidateRangeMax));
+        Assert.Equal(saved.TemplateSegments[1].RegionRect.Size, loaded.TemplateSegments[1].BaseImage.Size);
+    }
+
+    [Fact]
+    public void ADeletedTemplateIsGoneFromTheList()
+    {
+        Save("Pirmais");
+        Save("Otrais");
+        ProgressForm dialog = new ProgressForm(true, null);
+        dialog.selectedRow = 1;
+        using (App.Answer())
+        {
+            App.Click(dialog, "deleteTemplate_Click");
+        }
+        Assert.Equal(new[] { "Pirmais" }, App.Get<DataGridView>(dialog, "templatesGrid").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+        Assert.Equal(6, App.Count("SELECT COUNT(*) FROM SEGMENT"));
+    }
+
+    [Fact]
+    public void AdminListsTheSubtypesOfTheChosenSegmentType()
+    {
+        DbSubtypesAdmin admin = new DbSubtypesAdmin();
+        ListBox list = App.Get<ListBox>(admin, "subtypeList");
+        Assert.Equal(new[] { "SHOP_NAME", "GOODS" }, list.Items.Cast<string>());
+        App.Get<RadioButton>(admin, "contentsChoice").Checked = true;
+        Assert.Equal(new[] { "GOODS" }, list.Items.Cast<string>());
+        App.Get<RadioButton>(admin, "footerChoice").Checked = true;
+        Assert.Empty(list.Items);
+    }
+
+    [Fact]
+    public void AdminAddsASubtypeFromACsvAndExtendsIt()
+    {
+        DbSubtypesAdmin admin = new DbSubtypesAdmin();
+        App.Get<RadioButton>(admin, "otherChoice").Checked = true;
+        App.Get<TextBox>(admin, "newSubtype").Text = "PAYMENT";
+        OpenFileDialog files = App.Get<OpenFileDialog>(admin, "opfldlg");
+        File.WriteAllText("first.csv", "Cash;1\nCard;2\n");
+        File.WriteAllText("more.csv", "Voucher;3\n");
+        using (App.Answer())
+        {
+            files.FileName = Path.GetFullPath("first.csv");
+            App.Click(admin, "addSubtype_Click");
+            App.Get<ListBox>(admin, "subtypeList").SelectedItem = "PAYMENT";
+            files.FileName = Path.GetFullPath("more.csv");
+            App.Click(admin, "extendCandidates_Click");
+        }
+        Form1 form = new Form1();
+        Assert.Equal(new[] { "PAYMENT" }, App.Get<ListBox>(form, "listBoxOther").Items.Cast<string>());
+        Assert.Equal(3, App.Count("SELECT COUNT(*) FROM OTHER WHERE ENTRY IN ('Cash', 'Card', 'Voucher')"));
+    }
+
+    [Fact]
+    public void DroppingASubtypeRemovesItsCandidatesUnlessASavedSegmentUsesIt()
+    {
+        Save("Veikals");
+        App.Seed("HEADER", "UNUSED", "a", "b");
+        DbSubtypesAdmin admin = new DbSubtypesAdmin();
+        ListBox list = App.Get<ListBox>(admin, "subtypeList");
+        using (App.Answer())
+        {
+            list.SelectedItem = "UNUSED";
+            App.Click(admin, "dropSubtype_Click");
+            list.SelectedItem = "SHOP_NAME";
+            App.Click(admin, "dropSubtype_Click");
+        }
+        Assert.Equal(new[] { "SHOP_NAME" }, list.Items.Cast<string>());
+        Assert.Equal(2, App.Count("SELECT COUNT(*) FROM HEADER"));
+        Assert.Equal(0, App.Count("SELECT COUNT(*) FROM SUBTYPES WHERE SUBTYPE_NAME = 'UNUSED'"));
+    }
+}
