@@ -981,6 +981,7 @@ namespace WindowsFormsApp1
         }
         private void updateGrid()
         {
+            tabControl1.SelectedTab = tabPageStaticFields; // Mono binds a grid anew when its page is first shown, bringing the hidden columns back
             segmentGridView.DataSource = null;
 
             segmentGridView.DataSource = receiptTemplate.TemplateSegments;

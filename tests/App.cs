@@ -114,6 +114,7 @@ static class App
         Form1 form = new Form1();
         Get<ToolStripMenuItem>(form, "TogglePopups").Checked = true;
         form.RemoveColours(Form1.BitmapToMat(new Bitmap(ReceiptPhoto("receipt.jpg", lines))));
+        Get<TabControl>(form, "tabControl1").Visible = true;
         return form;
     }
 

@@ -103,7 +103,9 @@ public class FormTests
         App.Drag(form, new Rectangle(5, 5, 230, 40));
         App.Get<ListBox>(form, "listBoxHeader").SelectedItem = "SHOP_TITLE";
         App.Drag(form, new Rectangle(10, 10, 200, 30));
+        form.Show();
         App.Click(form, "buttonShowTemplate_Click");
+        App.Get<TabControl>(form, "tabControl1").SelectedIndex = 1;
 
         TemplateSegment parent = form.receiptTemplateSegments[0], child = form.receiptTemplateSegments[1];
         Assert.Equal(new[] { child }, parent.ChildSegments);
