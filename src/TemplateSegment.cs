@@ -334,7 +334,7 @@ namespace WindowsFormsApp1 {
             }
 
             child.Candidates.Add((grandTotal).ToString());
-            child.selectedElementIndexes.Add(0);
+            child.selectedElementIndexes.Add(child.Candidates.Count - 1);
 
             if (valueInserted == true) {
                 if (GeneratedText != null) {
@@ -409,7 +409,7 @@ namespace WindowsFormsApp1 {
             }
 
             if (RandomPrice != null){
-				RandomPrice.Clear ();
+				RandomPrice = null;
 			}
 
             if (selectedElementIndexes != null) {

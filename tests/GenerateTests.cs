@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 using WindowsFormsApp1;
@@ -13,6 +14,7 @@ public class GenerateTests
         App.NewDatabase();
         App.Seed("HEADER", "SHOP_NAME", "Maxima", "Rimi");
         App.Seed("CONTENT", "GOODS", "Cheese", "Apples");
+        App.Seed("FOOTER", "GRAND_TOTAL", "KOPA");
     }
 
     static TemplateSegment Segment(int y, int height, SegmentType type, string text, string subtype = null)
@@ -73,6 +75,8 @@ public class GenerateTests
             Assert.Matches("\"Candidate\":\"(Maxima|Rimi)\"", json);
             Assert.Matches("\"Product\":\"\\w+\",\"Price\":\"\\d+[.,]\\d\\d\"", json);
             Assert.Matches("\"Printed Text\":\"(Maxima|Rimi) Riga", json);
+            string total = Regex.Match(json, "\"Printed Text\":\"\t([1-9]\\d*)\\.00").Groups[1].Value;
+            Assert.Contains("\"Candidate\":\"" + total + "\"", json);
         }
     }
 
