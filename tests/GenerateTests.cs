@@ -11,6 +11,11 @@ public class GenerateTests
 {
     public GenerateTests()
     {
+        NewDatabaseWithTheTemplatesSubtypes();
+    }
+
+    internal static void NewDatabaseWithTheTemplatesSubtypes()
+    {
         App.NewDatabase();
         App.Seed("HEADER", "SHOP_NAME", "Maxima", "Rimi");
         App.Seed("CONTENT", "GOODS", "Cheese", "Apples");

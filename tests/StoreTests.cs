@@ -9,10 +9,7 @@ public class StoreTests
 {
     public StoreTests()
     {
-        App.NewDatabase();
-        App.Seed("HEADER", "SHOP_NAME", "Maxima", "Rimi");
-        App.Seed("CONTENT", "GOODS", "Cheese", "Apples");
-        App.Seed("FOOTER", "GRAND_TOTAL");
+        GenerateTests.NewDatabaseWithTheTemplatesSubtypes();
     }
 
     // Saves the generation tests' template under the name, through the save dialog's own button.
@@ -69,10 +66,10 @@ public class StoreTests
     {
         DbSubtypesAdmin admin = new DbSubtypesAdmin();
         ListBox list = App.Get<ListBox>(admin, "subtypeList");
-        Assert.Equal(new[] { "SHOP_NAME", "GOODS" }, list.Items.Cast<string>());
+        Assert.Equal(new[] { "SHOP_NAME", "GRAND_TOTAL", "GOODS" }, list.Items.Cast<string>());
         App.Get<RadioButton>(admin, "contentsChoice").Checked = true;
         Assert.Equal(new[] { "GOODS" }, list.Items.Cast<string>());
-        App.Get<RadioButton>(admin, "footerChoice").Checked = true;
+        App.Get<RadioButton>(admin, "otherChoice").Checked = true;
         Assert.Empty(list.Items);
     }
 

@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 
 namespace Tesseract
 {
-    public enum EngineMode { TesseractOnly, LstmOnly, TesseractAndLstm, Default }
+    public enum EngineMode { Default = 3 } // tesseract's OEM_DEFAULT
 
     public class TesseractEngine : IDisposable
     {
