@@ -12,11 +12,12 @@ public class FormTests
         App.NewDatabase();
     }
 
-    const string X64 = "The OpenCV runtime served here is for x64 only.";
+    internal const string X64 = "The OpenCV runtime served here is for x64 only (Form1 holds a Mat).";
 
-    [Fact]
+    [SkippableFact]
     public void StartListsTheSubtypesOfEachTypeFromTheDatabase()
     {
+        Skip.IfNot(Environment.Is64BitProcess, X64);
         App.Seed("HEADER", "SHOP_NAME", "Maxima", "Rimi");
         App.Seed("CONTENT", "NOT_IN_HEADER", "x");
         Form1 form = new Form1();

@@ -73,9 +73,10 @@ public class StoreTests
         Assert.Empty(list.Items);
     }
 
-    [Fact]
+    [SkippableFact]
     public void AdminAddsASubtypeFromACsvAndExtendsIt()
     {
+        Skip.IfNot(System.Environment.Is64BitProcess, FormTests.X64);
         DbSubtypesAdmin admin = new DbSubtypesAdmin();
         App.Get<RadioButton>(admin, "otherChoice").Checked = true;
         App.Get<TextBox>(admin, "newSubtype").Text = "PAYMENT";
