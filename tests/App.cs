@@ -28,8 +28,7 @@ static class App
 
     public static T Get<T>(object owner, string name)
     {
-        FieldInfo field = owner.GetType().GetField(name, Members);
-        return (T)(field != null ? field.GetValue(owner) : owner.GetType().GetProperty(name, Members).GetValue(owner));
+        return (T)owner.GetType().GetField(name, Members).GetValue(owner);
     }
 
     public static object Call(object owner, string name, params object[] args)
@@ -42,8 +41,8 @@ static class App
         Call(owner, handler, owner, EventArgs.Empty);
     }
 
-    // A subtype of the segment type's table with its candidates; returns its id.
-    public static long Seed(string table, string subtype, params string[] entries)
+    // A subtype of the segment type's table with its candidates.
+    public static void Seed(string table, string subtype, params string[] entries)
     {
         using (SqliteConnection connection = new SqliteConnection("Data Source=master.mdb;Version=3"))
         {
@@ -58,7 +57,6 @@ static class App
                 command.Parameters.Add(new SqliteParameter { Value = id });
                 command.ExecuteNonQuery();
             }
-            return id;
         }
     }
 
