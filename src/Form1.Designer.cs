@@ -378,6 +378,7 @@ namespace WindowsFormsApp1
             this.segmentGridView.Size = new System.Drawing.Size(654, 290);
             this.segmentGridView.TabIndex = 0;
             this.segmentGridView.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.segmentGridView_CellClick);
+            this.segmentGridView.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.segmentGridView_ColumnHeaderMouseClick);
             this.segmentGridView.SelectionChanged += new System.EventHandler(this.segmentGridView_SelectionChanged);
             // 
             // tabPage1

@@ -597,6 +597,10 @@ namespace WindowsFormsApp1
                 deleteAll.Visible = true;
             }
         }
+        private void segmentGridView_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            deleteAll.Visible = true; // Mono raises no CellClick for a header cell
+        }
 
         #endregion BoilerplateCode
 
@@ -984,6 +988,7 @@ namespace WindowsFormsApp1
             tabControl1.SelectedTab = tabPageStaticFields; // Mono binds a grid anew when its page is first shown, bringing the hidden columns back
             segmentGridView.DataSource = null;
 
+            ((CurrencyManager)segmentGridView.BindingContext[receiptTemplate.TemplateSegments]).Refresh(); // Mono keeps the list's old position past its new end
             segmentGridView.DataSource = receiptTemplate.TemplateSegments;
 
             for (int i = 0; i < segmentGridView.Columns.Count; i++)
@@ -998,6 +1003,7 @@ namespace WindowsFormsApp1
                     {
                         case "StaticSegment":
                             segmentGridView.Columns[i].HeaderText = "Statisks segments";
+                            segmentGridView.Columns[i].ReadOnly = false; // Mono binds every column of a List read-only
                             break;
                         case "Type":
                             segmentGridView.Columns[i].HeaderText = "Segmenta tips";

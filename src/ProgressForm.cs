@@ -583,6 +583,7 @@ namespace WindowsFormsApp1
                 oConn.Close();
             }
 
+            ((CurrencyManager)templatesGrid.BindingContext[templateNames]).Refresh(); // Mono keeps the list's old position past its new end
             templatesGrid.DataSource = templateNames;
             templatesGrid.Columns[0].Width = templatesGrid.Width;
             templatesGrid.Columns[0].HeaderText = "Veidnes nosaukums";

@@ -114,6 +114,16 @@ static class App
         return form;
     }
 
+    // Clicks a cell of a shown grid (row -1: its column header) through the grid's own mouse handling, as a user does.
+    public static void Click(DataGridView grid, int column, int row)
+    {
+        Rectangle cell = grid.GetCellDisplayRectangle(column, row, false);
+        MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+        Call(grid, "OnMouseDown", click);
+        Call(grid, "OnMouseUp", click);
+        Call(grid, "OnMouseClick", click);
+    }
+
     // Drags a rectangle, given in image pixels, through the picture box's mouse handlers.
     public static void Drag(Form1 form, Rectangle area)
     {

@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using WindowsFormsApp1;
@@ -149,11 +151,80 @@ public class FormTests
         Assert.Equal("Bread 1,25", goods.BaseImageText);
         Assert.Equal(2, goods.CandidateRangeMin);
         Assert.Equal(5, goods.CandidateRangeMax);
+    }
 
+    // The shown window after "Parādīt čeka veidni" of a receipt whose header holds a shop name, and a footer.
+    static Form1 ShownTemplate()
+    {
+        GenerateTests.NewDatabaseWithTheTemplatesSubtypes();
+        Form1 form = App.Uploaded("ACME STORE", "Riga");
+        App.Get<RadioButton>(form, "radioButtonHeader").Checked = true;
+        App.Drag(form, new Rectangle(5, 5, 230, 70));
+        App.Get<ListBox>(form, "listBoxHeader").SelectedItem = "SHOP_NAME";
+        App.Drag(form, new Rectangle(10, 10, 200, 30));
+        App.Get<RadioButton>(form, "radioButtonFooter").Checked = true;
+        App.Drag(form, new Rectangle(5, 250, 230, 60));
+        form.Show();
+        App.Click(form, "buttonShowTemplate_Click");
+        return form;
+    }
+
+    static int Column(DataGridView grid, string header)
+    {
+        return grid.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == header).Index;
+    }
+
+    [SkippableFact]
+    public void AStaticTickInTheGridIsSavedAndKeepsTheHeadersOwnTextInGeneratedReceipts()
+    {
+        Skip.IfNot(Environment.Is64BitProcess, X64);
+        Form1 form = ShownTemplate();
+        DataGridView grid = App.Get<DataGridView>(form, "segmentGridView");
+        App.Click(grid, Column(grid, "Statisks segments"), 0);
+        App.Click(grid, Column(grid, "Segmenta tips"), 2);
+        Assert.True(form.receiptTemplateSegments[0].StaticSegment);
+
+        ReceiptTemplate template = (ReceiptTemplate)typeof(Form1).GetProperty("receiptTemplate", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        template.BackgroundImg = new Bitmap(30, 20);
+        ProgressForm dialog = new ProgressForm(true, template);
+        App.Get<TextBox>(dialog, "newTemplateName").Text = "Statisks";
+        string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        Directory.CreateDirectory(folder);
         using (App.Answer())
         {
-            App.Click(form, "deleteSegment_Click");
+            App.Click(dialog, "saveTemplate_Click");
+            template.ProcessSegments(Path.Combine(folder, "out"));
         }
-        Assert.Equal(1, App.Get<DataGridView>(form, "segmentGridView").Rows.Count);
+        Assert.Equal(1, App.Count("SELECT COUNT(*) FROM SEGMENT WHERE STATIC"));
+        string json = File.ReadAllText(Directory.GetFiles(folder, "*.json").Single());
+        Assert.Contains("\"StaticSegment\":\"True\", \"Type\":\"HEADER\"", json);
+        Assert.DoesNotContain("\"Candidate\"", json);
+    }
+
+    [SkippableFact]
+    public void DeletingTheLastSegmentRowLeavesTheOthersInTheGrid()
+    {
+        Skip.IfNot(Environment.Is64BitProcess, X64);
+        Form1 form = ShownTemplate();
+        DataGridView grid = App.Get<DataGridView>(form, "segmentGridView");
+        App.Click(grid, Column(grid, "Segmenta tips"), 2);
+        using (App.Answer())
+        {
+            App.Get<Button>(form, "deleteSegment").PerformClick();
+        }
+        Assert.Equal(new object[] { SegmentType.HEADER, SegmentType.HEADER }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[Column(grid, "Segmenta tips")].Value));
+    }
+
+    [SkippableFact]
+    public void AClickOnTheGridsHeaderOffersToDeleteAllAndThatEmptiesIt()
+    {
+        Skip.IfNot(Environment.Is64BitProcess, X64);
+        Form1 form = ShownTemplate();
+        DataGridView grid = App.Get<DataGridView>(form, "segmentGridView");
+        App.Click(grid, Column(grid, "Segmenta tips"), -1);
+        Button deleteAll = App.Get<Button>(form, "deleteAll");
+        Assert.True(deleteAll.Visible);
+        deleteAll.PerformClick();
+        Assert.Equal(0, grid.Rows.Count);
     }
 }

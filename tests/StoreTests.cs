@@ -52,12 +52,14 @@ public class StoreTests
         Save("Pirmais");
         Save("Otrais");
         ProgressForm dialog = new ProgressForm(true, null);
-        dialog.selectedRow = 1;
+        dialog.Show();
+        DataGridView grid = App.Get<DataGridView>(dialog, "templatesGrid");
+        App.Click(grid, 0, 1);
         using (App.Answer())
         {
-            App.Click(dialog, "deleteTemplate_Click");
+            App.Get<Button>(dialog, "deleteTemplate").PerformClick();
         }
-        Assert.Equal(new[] { "Pirmais" }, App.Get<DataGridView>(dialog, "templatesGrid").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+        Assert.Equal(new[] { "Pirmais" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
         Assert.Equal(6, App.Count("SELECT COUNT(*) FROM SEGMENT"));
     }
 
