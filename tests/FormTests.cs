@@ -186,13 +186,10 @@ public class FormTests
 
         ReceiptTemplate template = (ReceiptTemplate)typeof(Form1).GetProperty("receiptTemplate", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
         template.BackgroundImg = new Bitmap(30, 20);
-        ProgressForm dialog = new ProgressForm(true, template);
-        App.Get<TextBox>(dialog, "newTemplateName").Text = "Statisks";
-        string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-        Directory.CreateDirectory(folder);
+        StoreTests.Save(template, "Statisks");
+        string folder = GenerateTests.Folder();
         using (App.Answer())
         {
-            App.Click(dialog, "saveTemplate_Click");
             template.ProcessSegments(Path.Combine(folder, "out"));
         }
         Assert.Equal(1, App.Count("SELECT COUNT(*) FROM SEGMENT WHERE STATIC"));

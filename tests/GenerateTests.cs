@@ -54,7 +54,7 @@ public class GenerateTests
         return template;
     }
 
-    static string Folder()
+    internal static string Folder()
     {
         string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         Directory.CreateDirectory(folder);

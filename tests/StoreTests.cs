@@ -12,7 +12,7 @@ public class StoreTests
         GenerateTests.NewDatabaseWithTheTemplatesSubtypes();
     }
 
-    // Saves the generation tests' template under the name, through the save dialog's own button.
+    // Saves the generation tests' template, with noise, rotation and a background, under the name.
     static ReceiptTemplate Save(string name)
     {
         ReceiptTemplate template = GenerateTests.Template("Jauna Čeka Veidne", 4);
@@ -20,13 +20,19 @@ public class StoreTests
         template.RotationMin = -5;
         template.RotationMax = 5;
         template.BackgroundImg = new Bitmap(30, 20);
+        Save(template, name);
+        return template;
+    }
+
+    // Saves the template under the name, through the save dialog's own button.
+    internal static void Save(ReceiptTemplate template, string name)
+    {
         ProgressForm dialog = new ProgressForm(true, template);
         App.Get<TextBox>(dialog, "newTemplateName").Text = name;
         using (App.Answer())
         {
             App.Click(dialog, "saveTemplate_Click");
         }
-        return template;
     }
 
     [Fact]
