@@ -261,9 +261,20 @@ namespace WindowsFormsApp1
                 subTypeId = getIDfromSubtype(subtypeList.SelectedItem.ToString(), odc);
                 if (subTypeId != "")
                 {
+                    // The candidates go into the table that already holds this subtype's entries
+                    SegmentType subtypeTable = selectedType;
+                    foreach (SegmentType type in Enum.GetValues(typeof(SegmentType)))
+                    {
+                        OleDbCommand command = new OleDbCommand(String.Format("SELECT ENTRY FROM {0} WHERE ENTRY_SUBTYPE = ?", type.ToString()), odc);
+                        command.Parameters.Add("@subtypeId", OleDbType.Integer).Value = int.Parse(subTypeId);
+                        if (command.ExecuteScalar() != null)
+                        {
+                            subtypeTable = type;
+                        }
+                    }
                     foreach (string entry in subtypeCandidates)
                     {
-                        String query2 = String.Format("INSERT INTO {0} (ENTRY,ENTRY_SUBTYPE) VALUES (?,?)", selectedType.ToString());
+                        String query2 = String.Format("INSERT INTO {0} (ENTRY,ENTRY_SUBTYPE) VALUES (?,?)", subtypeTable.ToString());
                         OleDbCommand command2 = new OleDbCommand(query2, odc);
                         command2.Parameters.Add("@newCandidate", OleDbType.BSTR, 90).Value = (entry);
                         command2.Parameters.Add("@newSubtypeId", OleDbType.Integer).Value = int.Parse(subTypeId);

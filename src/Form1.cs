@@ -729,7 +729,7 @@ namespace WindowsFormsApp1
         private void deleteAll_Click(object sender, EventArgs e)
         {
             List<TemplateSegment> tmptSAv = new List<TemplateSegment>();
-            receiptTemplate.TemplateSegments = null;
+            receiptTemplate.TemplateSegments = tmptSAv;
             receiptTemplateSegments = tmptSAv;
             gridRowIndex = -1;
             segmentGridView.DataSource = null;
@@ -827,6 +827,8 @@ namespace WindowsFormsApp1
                     tabControl1.Visible = true;
                     if (receiptTemplate.RotationMin != 0 || receiptTemplate.RotationMax != 0)
                     {
+                        minRot.Value = receiptTemplate.RotationMin; // the template's range, which the tick below stores again
+                        maxRot.Value = receiptTemplate.RotationMax;
                         rotateImage.Checked = true;
                     }
                     switch (receiptTemplate.Noise)
@@ -932,6 +934,8 @@ namespace WindowsFormsApp1
             {
                 maxRot.Enabled = true;
                 minRot.Enabled = true;
+                receiptTemplate.RotationMax = (int)maxRot.Value;
+                receiptTemplate.RotationMin = (int)minRot.Value;
             }
             else
             {

@@ -471,7 +471,10 @@ namespace WindowsFormsApp1
             Bitmap returnBackgroundImg;
             using (var mStream = new System.IO.MemoryStream(bitmapData))
             {
-                returnBackgroundImg = new Bitmap(mStream);
+                using (var streamImage = new Bitmap(mStream))
+                {
+                    returnBackgroundImg = new Bitmap(streamImage); // a copy that does not need the stream
+                }
             }
 
             return returnBackgroundImg;

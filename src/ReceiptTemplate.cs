@@ -282,14 +282,14 @@ public class ReceiptTemplate
                         temp.Dispose();
                         g.Flush();
                         g.Dispose();
-                        this.saveAnotations(name, paramAngle.ToString(), this.BackgroundImg.Width, this.BackgroundImg.Height);
+                        this.saveAnotations(name, paramAngle.ToString(), image.Width + XOffset, image.Height + YOffset);
                     }
                 }
                 return;               
             }
 
             image.Save(name, ImageFormat.Bmp);
-            this.saveAnotations(name, paramAngle.ToString(), this.BackgroundImg != null ? this.BackgroundImg.Width : image.Width, this.BackgroundImg != null ? this.BackgroundImg.Height : image.Height);
+            this.saveAnotations(name, Overlayed ? "0" : paramAngle.ToString(), image.Width, image.Height); // with no background the image is not rotated
             image.Dispose();
         }
 
@@ -417,7 +417,7 @@ public class ReceiptTemplate
     public string getAnotations(string ParamRotation, int Width, int Height)
     {
         StringBuilder ret = new StringBuilder();
-        string templateSettings = string.Format("\"TemplateName\" :\"{0}\", \"CopiesCount\":\"{1}\", \"Noise\":\"{2}\", \"RotationMin\":\"{3}\", \"RotationMax\":\"{4}\", \"ActualRotation\":\"{5}\", \"Width\":\"{6}\", \"Height\":\"{7}\", \"Bacground Hex Code\":\"{8}\"", this.TemplateName, this.CopiesCount, this.Noise, this.RotationMin, this.RotationMax, ParamRotation, Width, Height, this.BackgroundHex);
+        string templateSettings = string.Format("\"TemplateName\" :\"{0}\", \"CopiesCount\":\"{1}\", \"Noise\":\"{2}\", \"RotationMin\":\"{3}\", \"RotationMax\":\"{4}\", \"ActualRotation\":\"{5}\", \"Width\":\"{6}\", \"Height\":\"{7}\", \"Bacground Hex Code\":\"{8}\"", Escape(this.TemplateName), this.CopiesCount, this.Noise, this.RotationMin, this.RotationMax, ParamRotation, Width, Height, Escape(this.BackgroundHex));
         ret.Append("{").Append(templateSettings).Append(", \"Segments\": [");
 
 
@@ -452,7 +452,7 @@ public class ReceiptTemplate
 
                     if (tabs.Count() == 2)
                     {
-                        ChildSegment.Append(string.Format("\"Product\":\"{0}\",\"Price\":\"{1}\"", tabs[0], tabs[1]));
+                        ChildSegment.Append(string.Format("\"Product\":\"{0}\",\"Price\":\"{1}\"", Escape(tabs[0]), tabs[1]));
                     }
                     ChildSegment.Append("},");
                 }
@@ -460,13 +460,13 @@ public class ReceiptTemplate
 
             for (int j = 0; j < this.TemplateSegments[i].ChildSegments.Count; j++)
             {
-                ChildSegment.Append("{\"Subtype\":").Append(string.Format("\"{0}\"", this.TemplateSegments[i].ChildSegments[j].SubType));
-                ChildSegment.Append(",\"Child BaseText\":").Append(string.Format("\"{0}\"", this.TemplateSegments[i].ChildSegments[j].BaseImageText)).Append("},");
+                ChildSegment.Append("{\"Subtype\":").Append(string.Format("\"{0}\"", Escape(this.TemplateSegments[i].ChildSegments[j].SubType)));
+                ChildSegment.Append(",\"Child BaseText\":").Append(string.Format("\"{0}\"", Escape(this.TemplateSegments[i].ChildSegments[j].BaseImageText))).Append("},");
 
                 //Candidate data
                 for (int k = 0; k < this.TemplateSegments[i].ChildSegments[j].selectedElementIndexes.Count; k++)
                 {
-                    ChildSegment.Append("{\"Candidate\":").Append(string.Format("\"{0}\"", this.TemplateSegments[i].ChildSegments[j].Candidates.ElementAt(this.TemplateSegments[i].ChildSegments[j].selectedElementIndexes[k]))).Append("}");
+                    ChildSegment.Append("{\"Candidate\":").Append(string.Format("\"{0}\"", Escape(this.TemplateSegments[i].ChildSegments[j].Candidates.ElementAt(this.TemplateSegments[i].ChildSegments[j].selectedElementIndexes[k])))).Append("}");
 
                     //dont add comma after last
                     if (k != this.TemplateSegments[i].ChildSegments[j].selectedElementIndexes.Count - 1)
@@ -483,6 +483,7 @@ public class ReceiptTemplate
                     }
                 }             
             }
+            if (ChildSegment[ChildSegment.Length - 1] == ',') ChildSegment.Length--; //no comma after the last entry
             ChildSegment.Append("]");
                 ChildSegment.Append("}");
 
@@ -500,7 +501,7 @@ public class ReceiptTemplate
             }
 
 
-            string selectedElements = string.Format("\"StaticSegment\":\"{0}\", \"Type\":\"{1}\",\"SubType\":\"{2}\", \"CandidateRangeMin\":\"{3}\", \"CandidateRangeMax\":\"{4}\",\"Segment Sum\":\"{5}\",\"Area Data\":{6},\"Segment OCR text\":\"{7}\",\"Printed Text\":\"{8}\",\"GeneratedPart\":{9}", this.TemplateSegments[i].StaticSegment, this.TemplateSegments[i].Type, this.TemplateSegments[i].SubType, this.TemplateSegments[i].CandidateRangeMin, this.TemplateSegments[i].CandidateRangeMax, sum, areaData, ORCtextOriginal.Replace('\n', ' '), ORCtextGenerated.Replace('\n', ' '), ChildSegment);
+            string selectedElements = string.Format("\"StaticSegment\":\"{0}\", \"Type\":\"{1}\",\"SubType\":\"{2}\", \"CandidateRangeMin\":\"{3}\", \"CandidateRangeMax\":\"{4}\",\"Segment Sum\":\"{5}\",\"Area Data\":{6},\"Segment OCR text\":\"{7}\",\"Printed Text\":\"{8}\",\"GeneratedPart\":{9}", this.TemplateSegments[i].StaticSegment, this.TemplateSegments[i].Type, Escape(this.TemplateSegments[i].SubType), this.TemplateSegments[i].CandidateRangeMin, this.TemplateSegments[i].CandidateRangeMax, sum, areaData, Escape(ORCtextOriginal.Replace('\n', ' ')), Escape(ORCtextGenerated.Replace('\n', ' ')), ChildSegment);
             Segment.Append(selectedElements).Append("}");
 
             //add commma all except the last
@@ -511,6 +512,12 @@ public class ReceiptTemplate
         ret.Append("]}");
 
         return ret.ToString();
+    }
+
+    //The text as it stands inside a JSON string
+    private static string Escape(string text)
+    {
+        return text == null ? null : text.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\t", "\\t").Replace("\r", "\\r").Replace("\n", "\\n");
     }
 
 }

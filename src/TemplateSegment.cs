@@ -142,7 +142,7 @@ namespace WindowsFormsApp1 {
 
 					case "LOGO":
 
-						postProcessed = BaseImage;
+						postProcessed = new Bitmap(BaseImage); // TextToBitmap disposes postProcessed, and BaseImage stays in use
 						break;
 
 					default:
@@ -362,7 +362,7 @@ namespace WindowsFormsApp1 {
 				lastWordLen++;
 			}
 
-			for (int i = 0; i < text.Length - 1; i++) {
+			for (int i = 1; i < text.Length; i++) { // text [0] is taken above
 
 				char prev;
 
@@ -375,7 +375,7 @@ namespace WindowsFormsApp1 {
 					prev = text [i - 1];
 				}
 
-				char next = text [i + 1];
+				char next = i + 1 < text.Length ? text [i + 1] : '\0';
 
 
 				if (Char.IsLetterOrDigit (text [i]) || text [i] != ' ' && (Char.IsSeparator (text [i]) || Char.IsPunctuation (text [i])) && Char.IsLetterOrDigit (prev) && Char.IsLetterOrDigit (next)) {
@@ -399,6 +399,11 @@ namespace WindowsFormsApp1 {
 
 					nGram.Append (" ");
 				}
+			}
+
+			if (lastWordLen > 0 && wordCount + 1 >= nGramSize) {
+
+				yield return nGram.ToString (); // the n-gram that ends with the text's last word
 			}
         }
 

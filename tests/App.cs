@@ -36,6 +36,11 @@ static class App
         return owner.GetType().GetMethod(name, Members).Invoke(owner, args);
     }
 
+    public static ReceiptTemplate Template(Form1 form)
+    {
+        return (ReceiptTemplate)typeof(Form1).GetProperty("receiptTemplate", Members).GetValue(form);
+    }
+
     public static void Click(object owner, string handler)
     {
         Call(owner, handler, owner, EventArgs.Empty);

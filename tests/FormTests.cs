@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using WindowsFormsApp1;
@@ -184,7 +183,7 @@ public class FormTests
         App.Click(grid, Column(grid, "Segmenta tips"), 2);
         Assert.True(form.receiptTemplateSegments[0].StaticSegment);
 
-        ReceiptTemplate template = (ReceiptTemplate)typeof(Form1).GetProperty("receiptTemplate", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        ReceiptTemplate template = App.Template(form);
         template.BackgroundImg = new Bitmap(30, 20);
         StoreTests.Save(template, "Statisks");
         string folder = GenerateTests.Folder();
@@ -223,5 +222,25 @@ public class FormTests
         Assert.True(deleteAll.Visible);
         deleteAll.PerformClick();
         Assert.Equal(0, grid.Rows.Count);
+        App.Get<FolderBrowserDialog>(form, "folderBrowserDialogGenerate").SelectedPath = GenerateTests.Folder();
+        using (App.Answer())
+        {
+            App.Get<Button>(form, "buttonDraw").PerformClick(); // "Template is empty!"
+        }
+        Assert.Empty(App.Template(form).TemplateSegments);
+    }
+
+    [SkippableFact]
+    public void TickingRotationAgainKeepsTheRangeItsBoxesShow()
+    {
+        Skip.IfNot(Environment.Is64BitProcess, X64);
+        Form1 form = App.Uploaded();
+        CheckBox rotate = App.Get<CheckBox>(form, "rotateImage");
+        rotate.Checked = true;
+        App.Get<NumericUpDown>(form, "minRot").Value = -5;
+        App.Get<NumericUpDown>(form, "maxRot").Value = 7;
+        rotate.Checked = false;
+        rotate.Checked = true;
+        Assert.Equal(new[] { -5, 7 }, new[] { App.Template(form).RotationMin, App.Template(form).RotationMax });
     }
 }

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Web.Script.Serialization;
 using System.Windows.Forms;
 using Xunit;
 using WindowsFormsApp1;
@@ -80,7 +81,7 @@ public class GenerateTests
             Assert.Matches("\"Candidate\":\"(Maxima|Rimi)\"", json);
             Assert.Matches("\"Product\":\"\\w+\",\"Price\":\"\\d+[.,]\\d\\d\"", json);
             Assert.Matches("\"Printed Text\":\"(Maxima|Rimi) Riga", json);
-            string total = Regex.Match(json, "\"Printed Text\":\"\t([1-9]\\d*)\\.00").Groups[1].Value;
+            string total = Regex.Match(json, "\"Printed Text\":\"TOTAL \\\\t([1-9]\\d*)\\.00").Groups[1].Value;
             Assert.Contains("\"Candidate\":\"" + total + "\"", json);
         }
     }
@@ -107,9 +108,56 @@ public class GenerateTests
         int turnedWidth = parts.Sum(p => p.Height), turnedHeight = parts.Max(p => p.Width);
         using (Bitmap image = new Bitmap(Directory.GetFiles(folder, "*.bmp").Single()))
         {
+            Assert.Contains("\"Width\":\"" + image.Width + "\", \"Height\":\"" + image.Height + "\"", File.ReadAllText(Directory.GetFiles(folder, "*.json").Single()));
             Assert.InRange(image.Width, turnedWidth + turnedWidth / 9, turnedWidth + turnedWidth / 2);
             Assert.InRange(image.Height, turnedHeight + turnedHeight / 9, turnedHeight + turnedHeight / 2);
             Assert.Equal(Color.Teal.ToArgb(), image.GetPixel(image.Width - 10, image.Height - 10).ToArgb());
         }
+    }
+
+    // Generates the template into a folder of its own, and reads back its image's size and its annotation.
+    static Dictionary<string, object> Generated(ReceiptTemplate template, out Size size)
+    {
+        string folder = Folder();
+        using (App.Answer())
+        {
+            template.ProcessSegments(Path.Combine(folder, "out"));
+        }
+        using (Bitmap image = new Bitmap(Directory.GetFiles(folder, "*.bmp").Single()))
+        {
+            size = image.Size;
+        }
+        string json = File.ReadAllText(Directory.GetFiles(folder, "*.json").Single()).TrimEnd();
+        Assert.DoesNotMatch("[\\x00-\\x1f]", json);
+        return (Dictionary<string, object>)new JavaScriptSerializer().DeserializeObject(json);
+    }
+
+    [Fact]
+    public void AnAnnotationIsValidJsonThatRecordsTheImageAsItWasSaved()
+    {
+        ReceiptTemplate template = Template("Veikals \"A\\B\"", 1);
+        template.TemplateSegments[1].StaticSegment = true; // a child that gets no candidate
+        template.RotationMin = 5;
+        template.RotationMax = 10;
+        Size size;
+        Dictionary<string, object> unrotated = Generated(template, out size); // no background: saved as it is
+        Assert.Equal(new object[] { "Veikals \"A\\B\"", "0", size.Width.ToString(), size.Height.ToString() },
+            new[] { unrotated["TemplateName"], unrotated["ActualRotation"], unrotated["Width"], unrotated["Height"] });
+
+        template.RotationMin = template.RotationMax = 0;
+        template.BackgroundImg = new Bitmap(40, 40);
+        Dictionary<string, object> overlaid = Generated(template, out size);
+        Assert.Equal(new object[] { size.Width.ToString(), size.Height.ToString() }, new[] { overlaid["Width"], overlaid["Height"] });
+    }
+
+    [Fact]
+    public void AParentWithALogoKeepsItsOwnImage()
+    {
+        ReceiptTemplate template = Template("Logo", 1);
+        template.TemplateSegments.Add(Segment(10, 10, SegmentType.HEADER, "", "LOGO"));
+        template.LinkSegments();
+        Size size;
+        Generated(template, out size);
+        Assert.Equal(new Size(290, 50), template.TemplateSegments[0].BaseImage.Size);
     }
 }

@@ -98,10 +98,15 @@ public class StoreTests
             App.Get<ListBox>(admin, "subtypeList").SelectedItem = "PAYMENT";
             files.FileName = Path.GetFullPath("more.csv");
             App.Click(admin, "extendCandidates_Click");
+            DbSubtypesAdmin allTypes = new DbSubtypesAdmin(); // lists every type's subtypes, with no type chosen
+            App.Get<ListBox>(allTypes, "subtypeList").SelectedItem = "GRAND_TOTAL";
+            App.Get<OpenFileDialog>(allTypes, "opfldlg").FileName = Path.GetFullPath("more.csv");
+            App.Click(allTypes, "extendCandidates_Click");
         }
         Form1 form = new Form1();
         Assert.Equal(new[] { "PAYMENT" }, App.Get<ListBox>(form, "listBoxOther").Items.Cast<string>());
         Assert.Equal(3, App.Count("SELECT COUNT(*) FROM OTHER WHERE ENTRY IN ('Cash', 'Card', 'Voucher')"));
+        Assert.Equal(1, App.Count("SELECT COUNT(*) FROM FOOTER WHERE ENTRY = 'Voucher'"));
     }
 
     [Fact]

@@ -16,8 +16,9 @@ namespace OpenCvSharp.Extensions
         public static Mat ToMat(this Bitmap bitmap)
         {
             using (MemoryStream stream = new MemoryStream())
+            using (Bitmap colour = new Bitmap(bitmap)) // libgdiplus writes a grey (8bpp indexed) BMP short of its pixels
             {
-                bitmap.Save(stream, ImageFormat.Bmp);
+                colour.Save(stream, ImageFormat.Bmp);
                 return Cv2.ImDecode(stream.ToArray(), ImreadModes.Color);
             }
         }
