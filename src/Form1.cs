@@ -613,7 +613,7 @@ namespace WindowsFormsApp1
             {
                 if (folderBrowserDialogGenerate.ShowDialog() == DialogResult.OK && !string.IsNullOrWhiteSpace(folderBrowserDialogGenerate.SelectedPath))
                 {
-                    if (receiptTemplate.TemplateSegments.Count > 0)
+                    if (receiptTemplate.TemplateSegments != null && receiptTemplate.TemplateSegments.Count > 0) // null before "Parādīt čeka veidni" and after "Dzēst visus ierakstus"
                     {
                         string fullPath = Path.GetFullPath(folderBrowserDialogGenerate.SelectedPath);
                         string folderName = new DirectoryInfo(fullPath).Name;
@@ -729,7 +729,7 @@ namespace WindowsFormsApp1
         private void deleteAll_Click(object sender, EventArgs e)
         {
             List<TemplateSegment> tmptSAv = new List<TemplateSegment>();
-            receiptTemplate.TemplateSegments = tmptSAv;
+            receiptTemplate.TemplateSegments = null;
             receiptTemplateSegments = tmptSAv;
             gridRowIndex = -1;
             segmentGridView.DataSource = null;

@@ -222,12 +222,13 @@ public class FormTests
         Assert.True(deleteAll.Visible);
         deleteAll.PerformClick();
         Assert.Equal(0, grid.Rows.Count);
-        App.Get<FolderBrowserDialog>(form, "folderBrowserDialogGenerate").SelectedPath = GenerateTests.Folder();
+        string folder = GenerateTests.Folder();
+        App.Get<FolderBrowserDialog>(form, "folderBrowserDialogGenerate").SelectedPath = folder;
         using (App.Answer())
         {
             App.Get<Button>(form, "buttonDraw").PerformClick(); // "Template is empty!"
         }
-        Assert.Empty(App.Template(form).TemplateSegments);
+        Assert.Empty(Directory.GetFiles(folder));
     }
 
     [SkippableFact]
