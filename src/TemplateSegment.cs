@@ -173,7 +173,7 @@ namespace WindowsFormsApp1 {
             var index = rnd.Next(0, candidatesCount);
             child.selectedElementIndexes.Add(index);
 
-           GeneratedText = source.Replace(child.BaseImageText.Replace("\n", ""), child.Candidates.ElementAt(index));
+           GeneratedText = source.Replace(child.BaseImageText.Trim('\n'), child.Candidates.ElementAt(index));
 
 		}
 
@@ -207,10 +207,10 @@ namespace WindowsFormsApp1 {
 
 					if (GeneratedText != null) {
 
-						GeneratedText = GeneratedText.Replace (child.BaseImageText.Replace("\n", ""), productSet);
+						GeneratedText = GeneratedText.Replace (child.BaseImageText.Trim('\n'), productSet);
 
 					} else {
-						GeneratedText = BaseImageText.Replace (child.BaseImageText.Replace("\n", ""), productSet);
+						GeneratedText = BaseImageText.Replace (child.BaseImageText.Trim('\n'), productSet);
 					}
 					rnd = null;
 
@@ -338,12 +338,12 @@ namespace WindowsFormsApp1 {
 
             if (valueInserted == true) {
                 if (GeneratedText != null) {
-                    if (GeneratedText.Contains(child.BaseImageText.Replace("\n", "")) == true) {
-                        GeneratedText = GeneratedText.Replace(child.BaseImageText.Replace("\n", ""), "\t" + String.Format("{0:0.00}", grandTotal));
+                    if (GeneratedText.Contains(child.BaseImageText.Trim('\n')) == true) {
+                        GeneratedText = GeneratedText.Replace(child.BaseImageText.Trim('\n'), "\t" + String.Format("{0:0.00}", grandTotal));
                         return;
                     }
                 } else {
-                    GeneratedText = BaseImageText.Replace(child.BaseImageText.Replace("\n", ""), "\t" + String.Format("{0:0.00}", grandTotal));
+                    GeneratedText = BaseImageText.Replace(child.BaseImageText.Trim('\n'), "\t" + String.Format("{0:0.00}", grandTotal));
                 }
             }
 

@@ -44,8 +44,8 @@ public class GenerateTests
         {
             Segment(0, 50, SegmentType.HEADER, "ACME STORE\nRiga"),
             Segment(5, 20, SegmentType.HEADER, "ACME STORE", "SHOP_NAME"),
-            Segment(60, 80, SegmentType.CONTENT, "Bread 1,20"),
-            Segment(65, 20, SegmentType.CONTENT, "Bread 1,20", "GOODS"),
+            Segment(60, 80, SegmentType.CONTENT, "Bread 1,20\nMilk 0,80"),
+            Segment(65, 40, SegmentType.CONTENT, "Bread 1,20\nMilk 0,80", "GOODS"),
             Segment(150, 40, SegmentType.FOOTER, "TOTAL 5,00"),
             Segment(155, 20, SegmentType.FOOTER, "TOTAL 5,00", "GRAND_TOTAL"),
         };
@@ -81,6 +81,7 @@ public class GenerateTests
             Assert.Matches("\"Candidate\":\"(Maxima|Rimi)\"", json);
             Assert.Matches("\"Product\":\"\\w+\",\"Price\":\"\\d+[.,]\\d\\d\"", json);
             Assert.Matches("\"Printed Text\":\"(Maxima|Rimi) Riga", json);
+            Assert.Matches("\"Printed Text\":\"(Cheese|Apples)\\\\t", json);
             string total = Regex.Match(json, "\"Printed Text\":\"TOTAL \\\\t([1-9]\\d*)\\.00").Groups[1].Value;
             Assert.Contains("\"Candidate\":\"" + total + "\"", json);
         }
