@@ -57,15 +57,15 @@ public class ReceiptTemplate
                     sb.AppendLine(templateSegment.BaseImageText);
                 }
 
-                foreach (var chidSegment in templateSegment.ChildSegments)
+                foreach (var childSegment in templateSegment.ChildSegments)
                 {
-                        sb.Append(this.DisplayTemplateChildSegmentContents(chidSegment, DoOcr, engine));
+                        sb.Append(this.DisplayTemplateChildSegmentContents(childSegment, DoOcr, engine));
                 }
             }
         }
         return sb.ToString();
     }
-    public string DisplayTemplateChildSegmentContents(TemplateSegment chidSegment, bool DoOcr, OCREngine engine)
+    public string DisplayTemplateChildSegmentContents(TemplateSegment childSegment, bool DoOcr, OCREngine engine)
     {
         StringBuilder sb = new StringBuilder();
         if(DoOcr)
@@ -75,28 +75,28 @@ public class ReceiptTemplate
                 case OCREngine.AZURE:
                 break;
             case OCREngine.IRON:
-                chidSegment.getSegmentTextWithIron();
+                childSegment.getSegmentTextWithIron();
                 break;
             case OCREngine.TESSERACT:
-                chidSegment.GetSegmentTextWithTesseract();
+                childSegment.GetSegmentTextWithTesseract();
                 break;
             }
         }
             
 
         sb.Append("Child segment Type: ");
-        sb.AppendLine(chidSegment.Type.ToString());
+        sb.AppendLine(childSegment.Type.ToString());
 
-        if(chidSegment.SubType != null)
+        if(childSegment.SubType != null)
         {
             sb.Append("Child segment Subtype: ");
-            sb.AppendLine(chidSegment.SubType.ToString());
+            sb.AppendLine(childSegment.SubType);
         }
 
-        if(chidSegment.BaseImageText != null)
+        if(childSegment.BaseImageText != null)
         {
             sb.Append("Text of Base Image: ");
-            sb.AppendLine(chidSegment.BaseImageText);
+            sb.AppendLine(childSegment.BaseImageText);
         }
         return sb.ToString();
     }
@@ -107,15 +107,15 @@ public class ReceiptTemplate
         {
             List<TemplateSegment> childSegments = new List<TemplateSegment>();
 
-            foreach (var chidSegment in this.TemplateSegments)
+            foreach (var childSegment in this.TemplateSegments)
             {
-                if (templateSegment.Type.Equals(chidSegment.Type) && chidSegment.SubType != null) 
+                if (templateSegment.Type.Equals(childSegment.Type) && childSegment.SubType != null) 
                 {
-                    if(!templateSegment.Equals(chidSegment))
+                    if(!templateSegment.Equals(childSegment))
                     {
-                        if (templateSegment.RegionRect.Contains(chidSegment.RegionRect))
+                        if (templateSegment.RegionRect.Contains(childSegment.RegionRect))
                         {
-                            childSegments.Add(chidSegment);
+                            childSegments.Add(childSegment);
                         }
                     }
                 }
@@ -138,9 +138,9 @@ public class ReceiptTemplate
                 if (templateSegment.StaticSegment)
                 {
                     bool ProcessStatic = true;
-                    foreach (var chidSegment in templateSegment.ChildSegments)
+                    foreach (var childSegment in templateSegment.ChildSegments)
                     {
-                        if (chidSegment.SubType != null && chidSegment.SubType.Equals("LOGO"))
+                        if (childSegment.SubType != null && childSegment.SubType.Equals("LOGO"))
                         {
                             templateSegment.ProcessNonStaticParentWithChild(this.SourceImage.Width);
                             ProcessStatic = false;
@@ -156,7 +156,7 @@ public class ReceiptTemplate
             }
             try
             {
-                this.StichImages(outputDir, i);
+                this.StitchImages(outputDir, i);
             }
             catch (Exception e)
             {
@@ -171,7 +171,7 @@ public class ReceiptTemplate
         MessageBox.Show("Attēli gatavi!","Paziņojums");
     }
 
-    public void StichImages(string outputDir, int num)
+    public void StitchImages(string outputDir, int num)
     {
         Dictionary<Rectangle, Bitmap> segments = new Dictionary<Rectangle, Bitmap>();
 
@@ -216,7 +216,7 @@ public class ReceiptTemplate
                 image = WatermarkImage(bmpNewTemplate, "flash.jpg", r);
             }
             int paramAngle = r.Next(this.RotationMin, this.RotationMax);
-            float angle = Convert.ToSingle(paramAngle);
+            float angle = paramAngle;
             bool Overlayed = true;
             if (!this.RotationMin.Equals(0) || !this.RotationMax.Equals(0))
             {
@@ -282,14 +282,14 @@ public class ReceiptTemplate
                         temp.Dispose();
                         g.Flush();
                         g.Dispose();
-                        this.saveAnotations(name, paramAngle.ToString(), image.Width + XOffset, image.Height + YOffset);
+                        this.saveAnnotations(name, paramAngle.ToString(), image.Width + XOffset, image.Height + YOffset);
                     }
                 }
                 return;               
             }
 
             image.Save(name, ImageFormat.Bmp);
-            this.saveAnotations(name, Overlayed ? "0" : paramAngle.ToString(), image.Width, image.Height); // with no background the image is not rotated
+            this.saveAnnotations(name, Overlayed ? "0" : paramAngle.ToString(), image.Width, image.Height); // with no background the image is not rotated
             image.Dispose();
         }
 
@@ -297,13 +297,10 @@ public class ReceiptTemplate
 
     private static Bitmap WatermarkImage(Bitmap ImageToWatermark, string filename, Random r)
     {
-        Bitmap waterMarkImage;
-
         using (System.Drawing.Image temp = System.Drawing.Image.FromFile(filename))
         {
-            using (Bitmap temp2 = new Bitmap(temp, ImageToWatermark.Size))
+            using (Bitmap waterMarkImage = new Bitmap(temp, ImageToWatermark.Size))
             {
-                waterMarkImage = temp2;
                 using (Graphics imageGraphics = Graphics.FromImage(ImageToWatermark))
                 {
                     using (ImageAttributes wmImgAttrs = new ImageAttributes())
@@ -406,15 +403,15 @@ public class ReceiptTemplate
         }
     }
 
-    public void saveAnotations(string bitmapName, string ParamRotation, int Width, int Height)
+    public void saveAnnotations(string bitmapName, string ParamRotation, int Width, int Height)
     {
         using (System.IO.StreamWriter file = System.IO.File.CreateText(bitmapName.Replace(".bmp", ".json")))
         {
-            file.WriteLine(this.getAnotations(ParamRotation, Width, Height));
+            file.WriteLine(this.getAnnotations(ParamRotation, Width, Height));
         }
     }
 
-    public string getAnotations(string ParamRotation, int Width, int Height)
+    public string getAnnotations(string ParamRotation, int Width, int Height)
     {
         StringBuilder ret = new StringBuilder();
         string templateSettings = string.Format("\"TemplateName\" :\"{0}\", \"CopiesCount\":\"{1}\", \"Noise\":\"{2}\", \"RotationMin\":\"{3}\", \"RotationMax\":\"{4}\", \"ActualRotation\":\"{5}\", \"Width\":\"{6}\", \"Height\":\"{7}\", \"Bacground Hex Code\":\"{8}\"", Escape(this.TemplateName), this.CopiesCount, this.Noise, this.RotationMin, this.RotationMax, ParamRotation, Width, Height, Escape(this.BackgroundHex));
@@ -488,20 +485,20 @@ public class ReceiptTemplate
                 ChildSegment.Append("}");
 
             //Segment(child) data
-            string ORCtextOriginal = "";
-            string ORCtextGenerated = "";
+            string ocrTextOriginal = "";
+            string ocrTextGenerated = "";
 
             if (this.TemplateSegments[i].BaseImageText != null)
             {
-                ORCtextOriginal = this.TemplateSegments[i].BaseImageText.Replace('\n', ' ');
+                ocrTextOriginal = this.TemplateSegments[i].BaseImageText.Replace('\n', ' ');
             }
             if (this.TemplateSegments[i].GeneratedText != null)
             {
-                ORCtextGenerated = this.TemplateSegments[i].GeneratedText.Replace('\n', ' ');
+                ocrTextGenerated = this.TemplateSegments[i].GeneratedText.Replace('\n', ' ');
             }
 
 
-            string selectedElements = string.Format("\"StaticSegment\":\"{0}\", \"Type\":\"{1}\",\"SubType\":\"{2}\", \"CandidateRangeMin\":\"{3}\", \"CandidateRangeMax\":\"{4}\",\"Segment Sum\":\"{5}\",\"Area Data\":{6},\"Segment OCR text\":\"{7}\",\"Printed Text\":\"{8}\",\"GeneratedPart\":{9}", this.TemplateSegments[i].StaticSegment, this.TemplateSegments[i].Type, Escape(this.TemplateSegments[i].SubType), this.TemplateSegments[i].CandidateRangeMin, this.TemplateSegments[i].CandidateRangeMax, sum, areaData, Escape(ORCtextOriginal.Replace('\n', ' ')), Escape(ORCtextGenerated.Replace('\n', ' ')), ChildSegment);
+            string selectedElements = string.Format("\"StaticSegment\":\"{0}\", \"Type\":\"{1}\",\"SubType\":\"{2}\", \"CandidateRangeMin\":\"{3}\", \"CandidateRangeMax\":\"{4}\",\"Segment Sum\":\"{5}\",\"Area Data\":{6},\"Segment OCR text\":\"{7}\",\"Printed Text\":\"{8}\",\"GeneratedPart\":{9}", this.TemplateSegments[i].StaticSegment, this.TemplateSegments[i].Type, Escape(this.TemplateSegments[i].SubType), this.TemplateSegments[i].CandidateRangeMin, this.TemplateSegments[i].CandidateRangeMax, sum, areaData, Escape(ocrTextOriginal.Replace('\n', ' ')), Escape(ocrTextGenerated.Replace('\n', ' ')), ChildSegment);
             Segment.Append(selectedElements).Append("}");
 
             //add commma all except the last
