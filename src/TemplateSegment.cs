@@ -50,8 +50,8 @@ namespace WindowsFormsApp1 {
 
         //Template Configuration Methods
         public void getSegmentTextWithIron() {
-                AutoOcr ocrResult = new AutoOcr ();                                                                                                                                                          
-                BaseImageText = ocrResult.Read (BaseImage).ToString ();
+                AutoOcr ocr = new AutoOcr ();
+                BaseImageText = ocr.Read (BaseImage).ToString ();
 
         }
 
@@ -72,7 +72,7 @@ namespace WindowsFormsApp1 {
 
         public void queryBuilder(String type, String subtype) {
 
-            string query = String.Format(@"SELECT [{0}].ENTRY FROM [{0}] , SUBTYPES  WHERE [{0}].ENTRY_SUBTYPE = SUBTYPES.ID AND SUBTYPES.SUBTYPE_NAME = ?;", (type ?? "").Replace("]", "")).ToString();
+            string query = String.Format(@"SELECT [{0}].ENTRY FROM [{0}] , SUBTYPES  WHERE [{0}].ENTRY_SUBTYPE = SUBTYPES.ID AND SUBTYPES.SUBTYPE_NAME = ?;", (type ?? "").Replace("]", ""));
 
 
             DbProcess(query, subtype);
@@ -112,9 +112,7 @@ namespace WindowsFormsApp1 {
 
 				foreach (TemplateSegment child in ChildSegments) {
 
-					var subType = child.SubType;
-
-					switch (subType) {
+					switch (child.SubType) {
 
 					case "GOODS":
 						
@@ -135,7 +133,7 @@ namespace WindowsFormsApp1 {
 
 						System.Random rnd = new System.Random ();
 						RandomPrice = new List<double> ();
-						RandomPrice.Add ((int)rnd.Next (1, 9999));
+						RandomPrice.Add (rnd.Next (1, 9999));
 
                         updateGrandTotal(RandomPrice.Sum(), child);
 						break;
@@ -183,25 +181,25 @@ namespace WindowsFormsApp1 {
 
 					System.Random rnd = new System.Random ();
 
-					int randomNumPicker = rnd.Next (child.CandidateRangeMin, child.CandidateRangeMax);
+					int productCount = rnd.Next (child.CandidateRangeMin, child.CandidateRangeMax);
 					productSet = "";
 					double randomPrice = 0.0;
-					List<double> tmp = new List<double> ();
+					List<double> newPrices = new List<double> ();
 
-					for (var product = 0; product < randomNumPicker; product++) {
+					for (var product = 0; product < productCount; product++) {
 						int index = rnd.Next (0, child.Candidates.Count ());
                         child.selectedElementIndexes.Add(index);
 						randomPrice = rnd.Next(0, 999) + rnd.NextDouble();
 
 						productSet = productSet + child.Candidates.ElementAt (index) + "\t" + String.Format ("{0:0.00}", randomPrice) + "\n";
-						tmp.Add (randomPrice);
+						newPrices.Add (randomPrice);
 
 					}
 
 					if (RandomPrice == null) {
-						RandomPrice = tmp;
+						RandomPrice = newPrices;
 					} else {
-						RandomPrice.AddRange (tmp);
+						RandomPrice.AddRange (newPrices);
 					}
 
 
@@ -225,7 +223,7 @@ namespace WindowsFormsApp1 {
 
 			RectangleF rect = new RectangleF (0, 0, desiredWidth, 0);
 
-			StringFormatFlags StringFormat = StringFormatFlags.FitBlackBox;
+			StringFormatFlags formatFlags = StringFormatFlags.FitBlackBox;
 
 
 			Font textFont = new Font ("Times New Roman", 42);
@@ -237,7 +235,7 @@ namespace WindowsFormsApp1 {
 
 				g.DrawString (GeneratedText, textFont, new SolidBrush (Color.Black), rect);
 
-				StringFormat stringFormat = new StringFormat (StringFormat) { FormatFlags = StringFormat };
+				StringFormat stringFormat = new StringFormat (formatFlags) { FormatFlags = formatFlags };
 
 				float tabWidth = desiredWidth - g.MeasureString ("0", textFont).Width * 6;  // Get tabWidth
 				float[] newTabSize = new float[1] { tabWidth };
@@ -256,7 +254,7 @@ namespace WindowsFormsApp1 {
 
 			using (Graphics graphics = Graphics.FromImage (bitmap)) {
 
-				StringFormat stringFormat = new StringFormat (StringFormat);
+				StringFormat stringFormat = new StringFormat (formatFlags);
 
 				float tabWidth = desiredWidth - graphics.MeasureString ("0", textFont).Width * 6;  // Get tabWidth
 				float[] newTabSize = new float[1] { tabWidth };
@@ -305,38 +303,38 @@ namespace WindowsFormsApp1 {
 
         public void updateGrandTotal(double grandTotal, TemplateSegment child) {
 
-            bool valueInserted = true;
+            bool valueNotInserted = true;
 
             foreach (var words in nGram(child.BaseImageText, 2)) {
 
                 var elements = words.Split(' ');
-                Regex r = new Regex(@"\p{L}");
-                Regex r2 = new Regex(@"[1-9]*\.?[0-9]*,[0-9]*");
+                Regex letterRegex = new Regex(@"\p{L}");
+                Regex amountRegex = new Regex(@"[1-9]*\.?[0-9]*,[0-9]*");
 
-                Match m = r2.Match(elements[1].ToString());
-                Match m2 = r.Match(elements[0].ToString());
+                Match amountMatch = amountRegex.Match(elements[1]);
+                Match letterMatch = letterRegex.Match(elements[0]);
 
-                if (m.Success == false || m2.Success == false) {
+                if (amountMatch.Success == false || letterMatch.Success == false) {
                     break;
                 }
 
                 if (GeneratedText != null) {
-                    GeneratedText = GeneratedText.Replace(elements[1].ToString(), "\t" + String.Format("{0:0.00}", grandTotal));
+                    GeneratedText = GeneratedText.Replace(elements[1], "\t" + String.Format("{0:0.00}", grandTotal));
 
-                    valueInserted = false;
+                    valueNotInserted = false;
                     break;
                 }
 
-                GeneratedText = BaseImageText.Replace(elements[1].ToString(), "\t" + String.Format("{0:0.00}", grandTotal));
-                valueInserted = false;
+                GeneratedText = BaseImageText.Replace(elements[1], "\t" + String.Format("{0:0.00}", grandTotal));
+                valueNotInserted = false;
                 break;
 
             }
 
-            child.Candidates.Add((grandTotal).ToString());
+            child.Candidates.Add(grandTotal.ToString());
             child.selectedElementIndexes.Add(child.Candidates.Count - 1);
 
-            if (valueInserted == true) {
+            if (valueNotInserted == true) {
                 if (GeneratedText != null) {
                     if (GeneratedText.Contains(child.BaseImageText.Trim('\n')) == true) {
                         GeneratedText = GeneratedText.Replace(child.BaseImageText.Trim('\n'), "\t" + String.Format("{0:0.00}", grandTotal));
