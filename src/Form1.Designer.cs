@@ -51,7 +51,7 @@ namespace WindowsFormsApp1
             this.minRot = new System.Windows.Forms.NumericUpDown();
             this.rotateImage = new System.Windows.Forms.CheckBox();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
-            this.button1 = new System.Windows.Forms.Button();
+            this.buttonShowAnnotations = new System.Windows.Forms.Button();
             this.markerColour = new System.Windows.Forms.PictureBox();
             this.allowSelectColourCheckbox = new System.Windows.Forms.CheckBox();
             this.buttonSelectRectCoulour = new System.Windows.Forms.Button();
@@ -78,13 +78,13 @@ namespace WindowsFormsApp1
             this.numericUpDownReceiptCount = new System.Windows.Forms.NumericUpDown();
             this.label3 = new System.Windows.Forms.Label();
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
-            this.aToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.sToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.failsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.progressToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.Progress_save = new System.Windows.Forms.ToolStripMenuItem();
             this.Progress_load = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-            this.sToolStripMenuItem8 = new System.Windows.Forms.ToolStripMenuItem();
-            this.zxToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.konfigurācijaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ocrModulisToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tesseractToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ironOCRToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.datuBāzeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -245,7 +245,7 @@ namespace WindowsFormsApp1
             this.listBoxOther.Name = "listBoxOther";
             this.listBoxOther.Size = new System.Drawing.Size(116, 164);
             this.listBoxOther.TabIndex = 4;
-            this.listBoxOther.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.listBoxPrice_MouseDoubleClick);
+            this.listBoxOther.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.listBoxOther_MouseDoubleClick);
             // 
             // listBoxContents
             // 
@@ -583,7 +583,7 @@ namespace WindowsFormsApp1
             // 
             // splitContainer1.Panel1
             // 
-            this.splitContainer1.Panel1.Controls.Add(this.button1);
+            this.splitContainer1.Panel1.Controls.Add(this.buttonShowAnnotations);
             // 
             // splitContainer1.Panel2
             // 
@@ -594,17 +594,17 @@ namespace WindowsFormsApp1
             this.splitContainer1.SplitterDistance = 155;
             this.splitContainer1.TabIndex = 8;
             // 
-            // button1
+            // buttonShowAnnotations
             // 
-            this.button1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.button1.Location = new System.Drawing.Point(0, 0);
-            this.button1.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(155, 27);
-            this.button1.TabIndex = 8;
-            this.button1.Text = "Parādīt anotācijas";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.buttonShowAnnotations.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonShowAnnotations.Location = new System.Drawing.Point(0, 0);
+            this.buttonShowAnnotations.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
+            this.buttonShowAnnotations.Name = "buttonShowAnnotations";
+            this.buttonShowAnnotations.Size = new System.Drawing.Size(155, 27);
+            this.buttonShowAnnotations.TabIndex = 8;
+            this.buttonShowAnnotations.Text = "Parādīt anotācijas";
+            this.buttonShowAnnotations.UseVisualStyleBackColor = true;
+            this.buttonShowAnnotations.Click += new System.EventHandler(this.buttonShowAnnotations_Click);
             // 
             // markerColour
             // 
@@ -912,8 +912,8 @@ namespace WindowsFormsApp1
             // 
             this.menuStrip1.ImageScalingSize = new System.Drawing.Size(20, 20);
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.aToolStripMenuItem,
-            this.sToolStripMenuItem8,
+            this.failsToolStripMenuItem,
+            this.konfigurācijaToolStripMenuItem,
             this.informācijaToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
@@ -922,23 +922,23 @@ namespace WindowsFormsApp1
             this.menuStrip1.TabIndex = 1;
             this.menuStrip1.Text = "menuStrip1";
             // 
-            // aToolStripMenuItem
+            // failsToolStripMenuItem
             // 
-            this.aToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.sToolStripMenuItem,
+            this.failsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.progressToolStripMenuItem,
             this.toolStripSeparator2});
-            this.aToolStripMenuItem.Name = "aToolStripMenuItem";
-            this.aToolStripMenuItem.Size = new System.Drawing.Size(49, 24);
-            this.aToolStripMenuItem.Text = "Fails";
+            this.failsToolStripMenuItem.Name = "failsToolStripMenuItem";
+            this.failsToolStripMenuItem.Size = new System.Drawing.Size(49, 24);
+            this.failsToolStripMenuItem.Text = "Fails";
             // 
-            // sToolStripMenuItem
+            // progressToolStripMenuItem
             // 
-            this.sToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.progressToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.Progress_save,
             this.Progress_load});
-            this.sToolStripMenuItem.Name = "sToolStripMenuItem";
-            this.sToolStripMenuItem.Size = new System.Drawing.Size(140, 26);
-            this.sToolStripMenuItem.Text = "Progress";
+            this.progressToolStripMenuItem.Name = "progressToolStripMenuItem";
+            this.progressToolStripMenuItem.Size = new System.Drawing.Size(140, 26);
+            this.progressToolStripMenuItem.Text = "Progress";
             // 
             // Progress_save
             // 
@@ -959,26 +959,26 @@ namespace WindowsFormsApp1
             this.toolStripSeparator2.Name = "toolStripSeparator2";
             this.toolStripSeparator2.Size = new System.Drawing.Size(137, 6);
             // 
-            // sToolStripMenuItem8
+            // konfigurācijaToolStripMenuItem
             // 
-            this.sToolStripMenuItem8.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.zxToolStripMenuItem,
+            this.konfigurācijaToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.ocrModulisToolStripMenuItem,
             this.datuBāzeToolStripMenuItem,
             this.TogglePopups,
             this.toolStripSeparator1});
-            this.sToolStripMenuItem8.Name = "sToolStripMenuItem8";
-            this.sToolStripMenuItem8.Size = new System.Drawing.Size(109, 24);
-            this.sToolStripMenuItem8.Text = "Konfigurācija";
+            this.konfigurācijaToolStripMenuItem.Name = "konfigurācijaToolStripMenuItem";
+            this.konfigurācijaToolStripMenuItem.Size = new System.Drawing.Size(109, 24);
+            this.konfigurācijaToolStripMenuItem.Text = "Konfigurācija";
             // 
-            // zxToolStripMenuItem
+            // ocrModulisToolStripMenuItem
             // 
-            this.zxToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.ocrModulisToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tesseractToolStripMenuItem,
             this.ironOCRToolStripMenuItem});
-            this.zxToolStripMenuItem.Name = "zxToolStripMenuItem";
-            this.zxToolStripMenuItem.Size = new System.Drawing.Size(235, 26);
-            this.zxToolStripMenuItem.Text = "Ocr modulis";
-            this.zxToolStripMenuItem.Click += new System.EventHandler(this.zxToolStripMenuItem_Click);
+            this.ocrModulisToolStripMenuItem.Name = "ocrModulisToolStripMenuItem";
+            this.ocrModulisToolStripMenuItem.Size = new System.Drawing.Size(235, 26);
+            this.ocrModulisToolStripMenuItem.Text = "Ocr modulis";
+            this.ocrModulisToolStripMenuItem.Click += new System.EventHandler(this.ocrModulisToolStripMenuItem_Click);
             // 
             // tesseractToolStripMenuItem
             // 
@@ -1131,17 +1131,17 @@ namespace WindowsFormsApp1
         private System.Windows.Forms.RadioButton radioButtonFooter;
         private System.Windows.Forms.Button buttonDraw;
         private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button buttonShowAnnotations;
         private System.Windows.Forms.SplitContainer splitContainer1;
         private System.Windows.Forms.NumericUpDown numericUpDownReceiptCount;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.MenuStrip menuStrip1;
-        private System.Windows.Forms.ToolStripMenuItem aToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem sToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem failsToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem progressToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem Progress_save;
         private System.Windows.Forms.ToolStripMenuItem Progress_load;
-        private System.Windows.Forms.ToolStripMenuItem sToolStripMenuItem8;
-        private System.Windows.Forms.ToolStripMenuItem zxToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem konfigurācijaToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem ocrModulisToolStripMenuItem;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.TabPage tabPage1;
         private System.Windows.Forms.NumericUpDown minRot;

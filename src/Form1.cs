@@ -40,7 +40,7 @@ namespace WindowsFormsApp1
 
         private OCREngine selectedEngine;
 
-        private Boolean isEngineSlected;
+        private Boolean isEngineSelected;
 
         /*
          * -------------- STATICSEGMENTDATA -------------------
@@ -62,36 +62,36 @@ namespace WindowsFormsApp1
             string queryText = "SELECT DISTINCT SUBTYPE_NAME FROM SUBTYPES, {0} WHERE SUBTYPES.ID = {0}.ENTRY_SUBTYPE";
             OleDbConnection cn = new OleDbConnection("Provider=Microsoft.JET.OLEDB.4.0;data source=master.mdb");
             cn.Open();
-            string valueToSet = string.Format(queryText, SegmentType.HEADER.ToString());
-            OleDbCommand coms = new OleDbCommand(valueToSet, cn);
-            OleDbDataReader reader = coms.ExecuteReader();
+            string query = string.Format(queryText, SegmentType.HEADER.ToString());
+            OleDbCommand command = new OleDbCommand(query, cn);
+            OleDbDataReader reader = command.ExecuteReader();
             listBoxHeader.Items.Clear();
             while (reader.Read())
             {
                 listBoxHeader.Items.Add(reader[0].ToString());
             }
             reader.Close();
-            valueToSet = string.Format(queryText, SegmentType.CONTENT.ToString());
-            coms.CommandText = valueToSet;
-            reader = coms.ExecuteReader();
+            query = string.Format(queryText, SegmentType.CONTENT.ToString());
+            command.CommandText = query;
+            reader = command.ExecuteReader();
             listBoxContents.Items.Clear();
             while (reader.Read())
             {
                 listBoxContents.Items.Add(reader[0].ToString());
             }
             reader.Close();
-            valueToSet = string.Format(queryText, SegmentType.FOOTER.ToString());
-            coms.CommandText = valueToSet;
-            reader = coms.ExecuteReader();
+            query = string.Format(queryText, SegmentType.FOOTER.ToString());
+            command.CommandText = query;
+            reader = command.ExecuteReader();
             listBoxFooter.Items.Clear();
             while (reader.Read())
             {
                 listBoxFooter.Items.Add(reader[0].ToString());
             }
             reader.Close();
-            valueToSet = string.Format(queryText, SegmentType.OTHER.ToString());
-            coms.CommandText = valueToSet;
-            reader = coms.ExecuteReader();
+            query = string.Format(queryText, SegmentType.OTHER.ToString());
+            command.CommandText = query;
+            reader = command.ExecuteReader();
             listBoxOther.Items.Clear();
             while (reader.Read())
             {
@@ -152,9 +152,9 @@ namespace WindowsFormsApp1
                 mask.Rectangle(blob.Rect, Scalar.Red, 3);
             }
 
-            var withFilter = cluster.GetLargestBlob();
+            var largestBlob = cluster.GetLargestBlob();
             Mat result = new Mat();
-            cluster.FilterByBlob(clone, result, withFilter);
+            cluster.FilterByBlob(clone, result, largestBlob);
             if (!TogglePopups.Checked)
             {
                 using (new Window("Image", result, WindowFlags.Normal))
@@ -162,7 +162,7 @@ namespace WindowsFormsApp1
                     
                 }
             }
-            Mat crop = new Mat(result, withFilter.Rect);
+            Mat crop = new Mat(result, largestBlob.Rect);
             Mat skewedImage = deskewImage(crop);
             processedImage = MatToBitmap(skewedImage);
             workingAreaPb.BackgroundImage = processedImage;
@@ -431,7 +431,7 @@ namespace WindowsFormsApp1
 
             receiptTemplate.LinkSegments();
 
-            if (isEngineSlected)
+            if (isEngineSelected)
             {
                 receiptTemplate.DisplayTemplateSegmentContents(true, selectedEngine);
             }
@@ -461,12 +461,12 @@ namespace WindowsFormsApp1
             {
                 if (string.IsNullOrEmpty(seg.SubType))
                 {
-                    TreeNode tnote = new TreeNode(seg.Type.ToString());
-                    foreach (TemplateSegment secSeg in seg.ChildSegments)
+                    TreeNode segmentNode = new TreeNode(seg.Type.ToString());
+                    foreach (TemplateSegment childSegment in seg.ChildSegments)
                     {
-                        tnote.Nodes.Add(secSeg.SubType.ToString());
+                        segmentNode.Nodes.Add(childSegment.SubType);
                     }
-                    TemplateSegmentTreeView.Nodes[0].Nodes.Add(tnote);
+                    TemplateSegmentTreeView.Nodes[0].Nodes.Add(segmentNode);
                 }
 
             }
@@ -495,7 +495,7 @@ namespace WindowsFormsApp1
             listBoxContents.ClearSelected();
         }
 
-        private void listBoxPrice_MouseDoubleClick(object sender, MouseEventArgs e)
+        private void listBoxOther_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             listBoxOther.ClearSelected();
         }
@@ -677,12 +677,12 @@ namespace WindowsFormsApp1
             }
         }
 
-        private void zxToolStripMenuItem_Click(object sender, EventArgs e)
+        private void ocrModulisToolStripMenuItem_Click(object sender, EventArgs e)
         {
 
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void buttonShowAnnotations_Click(object sender, EventArgs e)
         {
             if (OriginalImage != null && receiptTemplateSegments != null)
             {
@@ -728,9 +728,8 @@ namespace WindowsFormsApp1
 
         private void deleteAll_Click(object sender, EventArgs e)
         {
-            List<TemplateSegment> tmptSAv = new List<TemplateSegment>();
             receiptTemplate.TemplateSegments = null;
-            receiptTemplateSegments = tmptSAv;
+            receiptTemplateSegments = new List<TemplateSegment>();
             gridRowIndex = -1;
             segmentGridView.DataSource = null;
             segmentGridView.DataSource = receiptTemplate.TemplateSegments;
@@ -801,13 +800,13 @@ namespace WindowsFormsApp1
 
         private void tesseractToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            isEngineSlected = true;
+            isEngineSelected = true;
             selectedEngine = OCREngine.TESSERACT;
         }
 
         private void ironOCRToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            isEngineSlected = true;
+            isEngineSelected = true;
             selectedEngine = OCREngine.IRON;
         }
 

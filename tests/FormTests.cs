@@ -69,7 +69,7 @@ public class FormTests
         App.Drag(form, new Rectangle(10, 100, 200, 100));
         App.Get<RadioButton>(form, "radioButtonFooter").Checked = true;
         App.Drag(form, new Rectangle(10, 250, 200, 60));
-        App.Click(form, "button1_Click");
+        App.Click(form, "buttonShowAnnotations_Click");
 
         Bitmap shown = (Bitmap)App.Get<PictureBox>(form, "workingAreaPb").Image;
         Rectangle content = form.receiptTemplateSegments[0].RegionRect, footer = form.receiptTemplateSegments[1].RegionRect;
