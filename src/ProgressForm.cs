@@ -45,7 +45,7 @@ namespace WindowsFormsApp1
 
             if (newTemplateName.Text != "" && receiptTemplate != null)
             {
-                if(getTempalteIdbyName(newTemplateName.Text).Equals("EMPTY"))
+                if(getTemplateIdByName(newTemplateName.Text).Equals("EMPTY"))
                 {
                     receiptTemplate.TemplateName = newTemplateName.Text;
                     insertNewTemplate(receiptTemplate);
@@ -252,26 +252,26 @@ namespace WindowsFormsApp1
         {
             //Insert Baseimage of template handed over
             int templateBaseImgId = -1;
-            var baseimageFullString = getBaseimageIdbyData(Convert.ToBase64String(ImageToBytes(templ.SourceImage, ImageFormat.Jpeg)));
-            if (baseimageFullString.Equals("EMPTY"))
+            var storedSourceImageId = getBaseimageIdbyData(Convert.ToBase64String(ImageToBytes(templ.SourceImage, ImageFormat.Jpeg)));
+            if (storedSourceImageId.Equals("EMPTY"))
             {
                 templateBaseImgId = insertNewBaseimage(templ.SourceImage);
             } else
             {
-                templateBaseImgId = int.Parse(baseimageFullString);
+                templateBaseImgId = int.Parse(storedSourceImageId);
             }
 
 
             //Insert Baseimage of Background
             int bgImageId = -1;
-            var baseimageBackgroundFullString = getBaseimageIdbyData(Convert.ToBase64String(ImageToBytes(templ.BackgroundImg, ImageFormat.Jpeg)));
-            if (baseimageBackgroundFullString.Equals("EMPTY"))
+            var storedBackgroundImageId = getBaseimageIdbyData(Convert.ToBase64String(ImageToBytes(templ.BackgroundImg, ImageFormat.Jpeg)));
+            if (storedBackgroundImageId.Equals("EMPTY"))
             {
                 bgImageId = insertNewBaseimage(templ.BackgroundImg);
             }
             else
             {
-                bgImageId = int.Parse(baseimageBackgroundFullString);
+                bgImageId = int.Parse(storedBackgroundImageId);
             }
 
             //Insert new BackGround
@@ -318,7 +318,7 @@ namespace WindowsFormsApp1
             }
         }
 
-        private string getTempalteIdbyName(string templateName)
+        private string getTemplateIdByName(string templateName)
         {
             using(OleDb.OleDbConnection oConn = new OleDb.OleDbConnection(conString))
             {
@@ -423,7 +423,7 @@ namespace WindowsFormsApp1
             if(!backgroundId.Equals(-1))
             {
                 int baseimageId = -1;
-                string sql = string.Format("SELECT COLOUR_HEX, BASEIMAGE FROM BACKGROUND WHERE ID = {0}", backgroundId.ToString());
+                string sql = string.Format("SELECT COLOUR_HEX, BASEIMAGE FROM BACKGROUND WHERE ID = {0}", backgroundId);
                 using (OleDb.OleDbConnection oConn = new OleDb.OleDbConnection(conString))
                 {
                     oConn.Open();
@@ -438,7 +438,7 @@ namespace WindowsFormsApp1
                     oConn.Close();
 
                 }
-                template.BackgroundImg = new Bitmap((Image) GetBaseimageById(baseimageId));
+                template.BackgroundImg = new Bitmap(GetBaseimageById(baseimageId));
             }
             
             return template;
@@ -573,7 +573,7 @@ namespace WindowsFormsApp1
             templatesGrid.DataSource = null;
             templateNames.Clear();
 
-            string sql = string.Format("SELECT TEMPLATE_NAME FROM TEMPLATE");
+            string sql = "SELECT TEMPLATE_NAME FROM TEMPLATE";
             using (OleDb.OleDbConnection oConn = new OleDb.OleDbConnection(conString))
             {
                 oConn.Open();
@@ -624,11 +624,11 @@ namespace WindowsFormsApp1
                     oConn = new OleDb.OleDbConnection(conString);
                     oConn.Open(); //open the connection
 
-                    var deleteTemplate = templateNames.ElementAt(selectedRow).Value;
-                    if (!string.IsNullOrEmpty(deleteTemplate))
+                    var templateToDelete = templateNames.ElementAt(selectedRow).Value;
+                    if (!string.IsNullOrEmpty(templateToDelete))
                     {
                         OleDb.OleDbCommand oCmd = new OleDb.OleDbCommand("DELETE FROM TEMPLATE WHERE TEMPLATE_NAME = ? ", oConn);
-                        oCmd.Parameters.Add("@templateToDelete", System.Data.OleDb.OleDbType.BSTR).Value = deleteTemplate;
+                        oCmd.Parameters.Add("@templateToDelete", System.Data.OleDb.OleDbType.BSTR).Value = templateToDelete;
 
 
                         OleDb.OleDbDataAdapter oAdapter = new OleDb.OleDbDataAdapter();
