@@ -53,7 +53,7 @@ namespace WindowsFormsApp1
             this.headerChoice.TabStop = true;
             this.headerChoice.Text = "Galvene";
             this.headerChoice.UseVisualStyleBackColor = true;
-            this.headerChoice.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged);
+            this.headerChoice.CheckedChanged += new System.EventHandler(this.headerChoice_CheckedChanged);
             // 
             // footerChoice
             // 

@@ -9,7 +9,7 @@ namespace WindowsFormsApp1
 {
     public partial class DbSubtypesAdmin : Form
     {
-        String conString = "Provider=Microsoft.JET.OLEDB.4.0;data source=" + "master.mdb";
+        String conString = "Provider=Microsoft.JET.OLEDB.4.0;data source=master.mdb";
         public SegmentType selectedType;
         
         public DbSubtypesAdmin()
@@ -83,7 +83,7 @@ namespace WindowsFormsApp1
         }
 
         // Various RadioButton checked
-        private void radioButton1_CheckedChanged(object sender, EventArgs e)
+        private void headerChoice_CheckedChanged(object sender, EventArgs e)
         {
             selectedType = SegmentType.HEADER;
             LoadData(SegmentType.HEADER.ToString());
@@ -139,7 +139,7 @@ namespace WindowsFormsApp1
 
                     // Adding a new Subtype
                     OleDbCommand command = new OleDbCommand(query, odc);
-                    command.Parameters.Add("@newSubtype", OleDbType.BSTR, 90).Value = (newSubtype.Text);
+                    command.Parameters.Add("@newSubtype", OleDbType.BSTR, 90).Value = newSubtype.Text;
                     OleDbDataAdapter subtypeadd = new OleDbDataAdapter();
                     subtypeadd.InsertCommand = command;
                     command.ExecuteNonQuery();
@@ -147,8 +147,7 @@ namespace WindowsFormsApp1
                     //Adding that new Subtype to the list
                     subtypeList.Items.Add(newSubtype.Text);
 
-                    String subTypeId = "";
-                    subTypeId = getIDfromSubtype(newSubtype.Text, odc);
+                    String subTypeId = getIDfromSubtype(newSubtype.Text, odc);
                     if (subTypeId != "")
                     {
                         //Reading candidates into "Header", "Footer", "Content" or "Other"
@@ -156,7 +155,7 @@ namespace WindowsFormsApp1
                         {
                             String query2 = String.Format("INSERT INTO {0} (ENTRY,ENTRY_SUBTYPE) VALUES (?,?)", selectedType.ToString());
                             OleDbCommand command2 = new OleDbCommand(query2, odc);
-                            command2.Parameters.Add("@newCandidate", OleDbType.BSTR, 90).Value = (entry);
+                            command2.Parameters.Add("@newCandidate", OleDbType.BSTR, 90).Value = entry;
                             command2.Parameters.Add("@newSubtypeId", OleDbType.Integer).Value = int.Parse(subTypeId);
                             OleDbDataAdapter candiadd = new OleDbDataAdapter();
                             candiadd.InsertCommand = command2;
@@ -181,15 +180,14 @@ namespace WindowsFormsApp1
                 OleDbConnection odc = new OleDbConnection(conString);
                 odc.Open();
 
-                String subTypeId = "";
-                subTypeId = getIDfromSubtype(subtypeList.SelectedItem.ToString(), odc);
+                String subTypeId = getIDfromSubtype(subtypeList.SelectedItem.ToString(), odc);
 
                 if (!String.IsNullOrEmpty(subTypeId))
                 {
                     try
                     {
                         // Dropping everything that references this choice - thanks to foreign keys with cascade options
-                        String query = string.Format("DELETE FROM SUBTYPES WHERE ID = ? AND SUBTYPES.LOCKED = FALSE", subTypeId);
+                        String query = "DELETE FROM SUBTYPES WHERE ID = ? AND SUBTYPES.LOCKED = FALSE";
                         OleDbCommand command = new OleDbCommand(query, odc);
                         command.Parameters.Add("@toDeleteSubtypeId", OleDbType.Integer).Value = int.Parse(subTypeId);
                         OleDbDataAdapter subtypedel = new OleDbDataAdapter();
@@ -213,12 +211,11 @@ namespace WindowsFormsApp1
         {
             String subTypeId = "";
             
-            String query = "";
             // Select ID by string 
-            query = "SELECT ID FROM SUBTYPES WHERE SUBTYPE_NAME = ?";
+            String query = "SELECT ID FROM SUBTYPES WHERE SUBTYPE_NAME = ?";
 
             OleDbCommand command = new OleDbCommand(query, odc);
-            command.Parameters.Add("@subtypeName", OleDbType.BSTR, 90).Value = (subtypeName);
+            command.Parameters.Add("@subtypeName", OleDbType.BSTR, 90).Value = subtypeName;
             OleDbDataReader reader = command.ExecuteReader();
 
             while (reader.Read())
@@ -257,8 +254,7 @@ namespace WindowsFormsApp1
                 OleDbConnection odc = new OleDbConnection(conString);
                 odc.Open();
 
-                String subTypeId = "";
-                subTypeId = getIDfromSubtype(subtypeList.SelectedItem.ToString(), odc);
+                String subTypeId = getIDfromSubtype(subtypeList.SelectedItem.ToString(), odc);
                 if (subTypeId != "")
                 {
                     // The candidates go into the table that already holds this subtype's entries
@@ -276,7 +272,7 @@ namespace WindowsFormsApp1
                     {
                         String query2 = String.Format("INSERT INTO {0} (ENTRY,ENTRY_SUBTYPE) VALUES (?,?)", subtypeTable.ToString());
                         OleDbCommand command2 = new OleDbCommand(query2, odc);
-                        command2.Parameters.Add("@newCandidate", OleDbType.BSTR, 90).Value = (entry);
+                        command2.Parameters.Add("@newCandidate", OleDbType.BSTR, 90).Value = entry;
                         command2.Parameters.Add("@newSubtypeId", OleDbType.Integer).Value = int.Parse(subTypeId);
                         OleDbDataAdapter candiadd = new OleDbDataAdapter();
                         candiadd.InsertCommand = command2;
