@@ -37,11 +37,11 @@ namespace WindowsFormsApp1
             this.segmentGridView = new System.Windows.Forms.DataGridView();
             this.tabPage1 = new System.Windows.Forms.TabPage();
             this.groupBox4 = new System.Windows.Forms.GroupBox();
-            this.receiptBacgroundPb = new System.Windows.Forms.PictureBox();
+            this.receiptBackgroundPb = new System.Windows.Forms.PictureBox();
             this.groupBox5 = new System.Windows.Forms.GroupBox();
             this.buttonBackgroundSelect = new System.Windows.Forms.Button();
-            this.bacground_image_radioBtn = new System.Windows.Forms.RadioButton();
-            this.bacground_colour_radioBtn = new System.Windows.Forms.RadioButton();
+            this.background_image_radioBtn = new System.Windows.Forms.RadioButton();
+            this.background_colour_radioBtn = new System.Windows.Forms.RadioButton();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
             this.noise2 = new System.Windows.Forms.CheckBox();
             this.noise1 = new System.Windows.Forms.CheckBox();
@@ -54,7 +54,7 @@ namespace WindowsFormsApp1
             this.buttonShowAnnotations = new System.Windows.Forms.Button();
             this.markerColour = new System.Windows.Forms.PictureBox();
             this.allowSelectColourCheckbox = new System.Windows.Forms.CheckBox();
-            this.buttonSelectRectCoulour = new System.Windows.Forms.Button();
+            this.buttonSelectRectColour = new System.Windows.Forms.Button();
             this.splitContainer2 = new System.Windows.Forms.SplitContainer();
             this.label4 = new System.Windows.Forms.Label();
             this.buttonShowTemplate = new System.Windows.Forms.Button();
@@ -105,7 +105,7 @@ namespace WindowsFormsApp1
             ((System.ComponentModel.ISupportInitialize)(this.segmentGridView)).BeginInit();
             this.tabPage1.SuspendLayout();
             this.groupBox4.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.receiptBacgroundPb)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.receiptBackgroundPb)).BeginInit();
             this.groupBox5.SuspendLayout();
             this.groupBox3.SuspendLayout();
             this.groupBox1.SuspendLayout();
@@ -397,7 +397,7 @@ namespace WindowsFormsApp1
             // 
             // groupBox4
             // 
-            this.groupBox4.Controls.Add(this.receiptBacgroundPb);
+            this.groupBox4.Controls.Add(this.receiptBackgroundPb);
             this.groupBox4.Controls.Add(this.groupBox5);
             this.groupBox4.Location = new System.Drawing.Point(3, 153);
             this.groupBox4.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
@@ -408,21 +408,21 @@ namespace WindowsFormsApp1
             this.groupBox4.TabStop = false;
             this.groupBox4.Text = "Fons";
             // 
-            // receiptBacgroundPb
+            // receiptBackgroundPb
             // 
-            this.receiptBacgroundPb.Location = new System.Drawing.Point(360, 17);
-            this.receiptBacgroundPb.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-            this.receiptBacgroundPb.Name = "receiptBacgroundPb";
-            this.receiptBacgroundPb.Size = new System.Drawing.Size(133, 91);
-            this.receiptBacgroundPb.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
-            this.receiptBacgroundPb.TabIndex = 1;
-            this.receiptBacgroundPb.TabStop = false;
+            this.receiptBackgroundPb.Location = new System.Drawing.Point(360, 17);
+            this.receiptBackgroundPb.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
+            this.receiptBackgroundPb.Name = "receiptBackgroundPb";
+            this.receiptBackgroundPb.Size = new System.Drawing.Size(133, 91);
+            this.receiptBackgroundPb.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+            this.receiptBackgroundPb.TabIndex = 1;
+            this.receiptBackgroundPb.TabStop = false;
             // 
             // groupBox5
             // 
             this.groupBox5.Controls.Add(this.buttonBackgroundSelect);
-            this.groupBox5.Controls.Add(this.bacground_image_radioBtn);
-            this.groupBox5.Controls.Add(this.bacground_colour_radioBtn);
+            this.groupBox5.Controls.Add(this.background_image_radioBtn);
+            this.groupBox5.Controls.Add(this.background_colour_radioBtn);
             this.groupBox5.Location = new System.Drawing.Point(168, 17);
             this.groupBox5.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
             this.groupBox5.Name = "groupBox5";
@@ -441,29 +441,29 @@ namespace WindowsFormsApp1
             this.buttonBackgroundSelect.UseVisualStyleBackColor = true;
             this.buttonBackgroundSelect.Click += new System.EventHandler(this.buttonBackgroundSelect_Click);
             // 
-            // bacground_image_radioBtn
+            // background_image_radioBtn
             // 
-            this.bacground_image_radioBtn.AutoSize = true;
-            this.bacground_image_radioBtn.Location = new System.Drawing.Point(114, 17);
-            this.bacground_image_radioBtn.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-            this.bacground_image_radioBtn.Name = "bacground_image_radioBtn";
-            this.bacground_image_radioBtn.Size = new System.Drawing.Size(60, 21);
-            this.bacground_image_radioBtn.TabIndex = 1;
-            this.bacground_image_radioBtn.TabStop = true;
-            this.bacground_image_radioBtn.Text = "Bilde";
-            this.bacground_image_radioBtn.UseVisualStyleBackColor = true;
+            this.background_image_radioBtn.AutoSize = true;
+            this.background_image_radioBtn.Location = new System.Drawing.Point(114, 17);
+            this.background_image_radioBtn.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
+            this.background_image_radioBtn.Name = "background_image_radioBtn";
+            this.background_image_radioBtn.Size = new System.Drawing.Size(60, 21);
+            this.background_image_radioBtn.TabIndex = 1;
+            this.background_image_radioBtn.TabStop = true;
+            this.background_image_radioBtn.Text = "Bilde";
+            this.background_image_radioBtn.UseVisualStyleBackColor = true;
             // 
-            // bacground_colour_radioBtn
+            // background_colour_radioBtn
             // 
-            this.bacground_colour_radioBtn.AutoSize = true;
-            this.bacground_colour_radioBtn.Location = new System.Drawing.Point(10, 17);
-            this.bacground_colour_radioBtn.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-            this.bacground_colour_radioBtn.Name = "bacground_colour_radioBtn";
-            this.bacground_colour_radioBtn.Size = new System.Drawing.Size(66, 21);
-            this.bacground_colour_radioBtn.TabIndex = 0;
-            this.bacground_colour_radioBtn.TabStop = true;
-            this.bacground_colour_radioBtn.Text = "Krāsa";
-            this.bacground_colour_radioBtn.UseVisualStyleBackColor = true;
+            this.background_colour_radioBtn.AutoSize = true;
+            this.background_colour_radioBtn.Location = new System.Drawing.Point(10, 17);
+            this.background_colour_radioBtn.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
+            this.background_colour_radioBtn.Name = "background_colour_radioBtn";
+            this.background_colour_radioBtn.Size = new System.Drawing.Size(66, 21);
+            this.background_colour_radioBtn.TabIndex = 0;
+            this.background_colour_radioBtn.TabStop = true;
+            this.background_colour_radioBtn.Text = "Krāsa";
+            this.background_colour_radioBtn.UseVisualStyleBackColor = true;
             // 
             // groupBox3
             // 
@@ -589,7 +589,7 @@ namespace WindowsFormsApp1
             // 
             this.splitContainer1.Panel2.Controls.Add(this.markerColour);
             this.splitContainer1.Panel2.Controls.Add(this.allowSelectColourCheckbox);
-            this.splitContainer1.Panel2.Controls.Add(this.buttonSelectRectCoulour);
+            this.splitContainer1.Panel2.Controls.Add(this.buttonSelectRectColour);
             this.splitContainer1.Size = new System.Drawing.Size(675, 27);
             this.splitContainer1.SplitterDistance = 155;
             this.splitContainer1.TabIndex = 8;
@@ -628,20 +628,20 @@ namespace WindowsFormsApp1
             this.allowSelectColourCheckbox.TabIndex = 7;
             this.allowSelectColourCheckbox.Text = "Manuāla krāsas izvēle";
             this.allowSelectColourCheckbox.UseVisualStyleBackColor = true;
-            this.allowSelectColourCheckbox.CheckedChanged += new System.EventHandler(this.toggle_buttonSelectRectCoulour);
+            this.allowSelectColourCheckbox.CheckedChanged += new System.EventHandler(this.toggle_buttonSelectRectColour);
             // 
-            // buttonSelectRectCoulour
+            // buttonSelectRectColour
             // 
-            this.buttonSelectRectCoulour.Anchor = System.Windows.Forms.AnchorStyles.Right;
-            this.buttonSelectRectCoulour.Enabled = false;
-            this.buttonSelectRectCoulour.Location = new System.Drawing.Point(177, 1);
-            this.buttonSelectRectCoulour.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-            this.buttonSelectRectCoulour.Name = "buttonSelectRectCoulour";
-            this.buttonSelectRectCoulour.Size = new System.Drawing.Size(116, 25);
-            this.buttonSelectRectCoulour.TabIndex = 6;
-            this.buttonSelectRectCoulour.Text = "Izvēlēties";
-            this.buttonSelectRectCoulour.UseVisualStyleBackColor = true;
-            this.buttonSelectRectCoulour.Click += new System.EventHandler(this.buttonSelectRectCoulour_Click);
+            this.buttonSelectRectColour.Anchor = System.Windows.Forms.AnchorStyles.Right;
+            this.buttonSelectRectColour.Enabled = false;
+            this.buttonSelectRectColour.Location = new System.Drawing.Point(177, 1);
+            this.buttonSelectRectColour.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
+            this.buttonSelectRectColour.Name = "buttonSelectRectColour";
+            this.buttonSelectRectColour.Size = new System.Drawing.Size(116, 25);
+            this.buttonSelectRectColour.TabIndex = 6;
+            this.buttonSelectRectColour.Text = "Izvēlēties";
+            this.buttonSelectRectColour.UseVisualStyleBackColor = true;
+            this.buttonSelectRectColour.Click += new System.EventHandler(this.buttonSelectRectColour_Click);
             // 
             // splitContainer2
             // 
@@ -1068,7 +1068,7 @@ namespace WindowsFormsApp1
             ((System.ComponentModel.ISupportInitialize)(this.segmentGridView)).EndInit();
             this.tabPage1.ResumeLayout(false);
             this.groupBox4.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.receiptBacgroundPb)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.receiptBackgroundPb)).EndInit();
             this.groupBox5.ResumeLayout(false);
             this.groupBox5.PerformLayout();
             this.groupBox3.ResumeLayout(false);
@@ -1147,10 +1147,10 @@ namespace WindowsFormsApp1
         private System.Windows.Forms.NumericUpDown minRot;
         private System.Windows.Forms.CheckBox rotateImage;
         private System.Windows.Forms.GroupBox groupBox4;
-        private System.Windows.Forms.PictureBox receiptBacgroundPb;
+        private System.Windows.Forms.PictureBox receiptBackgroundPb;
         private System.Windows.Forms.GroupBox groupBox5;
-        private System.Windows.Forms.RadioButton bacground_image_radioBtn;
-        private System.Windows.Forms.RadioButton bacground_colour_radioBtn;
+        private System.Windows.Forms.RadioButton background_image_radioBtn;
+        private System.Windows.Forms.RadioButton background_colour_radioBtn;
         private System.Windows.Forms.GroupBox groupBox3;
         private System.Windows.Forms.CheckBox noise2;
         private System.Windows.Forms.CheckBox noise1;
@@ -1159,7 +1159,7 @@ namespace WindowsFormsApp1
         private System.Windows.Forms.NumericUpDown maxRot;
         private System.ComponentModel.BackgroundWorker backgroundWorker1;
         private System.Windows.Forms.PictureBox markerColour;
-        private System.Windows.Forms.Button buttonSelectRectCoulour;
+        private System.Windows.Forms.Button buttonSelectRectColour;
         private System.Windows.Forms.CheckBox allowSelectColourCheckbox;
         private System.Windows.Forms.SplitContainer splitContainer2;
         private System.Windows.Forms.Button buttonShowTemplate;

@@ -237,15 +237,15 @@ namespace WindowsFormsApp1
             rhs = temp;
         }
         #region Events
-        private void toggle_buttonSelectRectCoulour(object sender, EventArgs e)
+        private void toggle_buttonSelectRectColour(object sender, EventArgs e)
         {
             if (allowSelectColourCheckbox.Checked.Equals(true))
             {
-                buttonSelectRectCoulour.Enabled = true;
+                buttonSelectRectColour.Enabled = true;
             }
             else
             {
-                buttonSelectRectCoulour.Enabled = false;
+                buttonSelectRectColour.Enabled = false;
             }
         }
         private void workingAreaPb_MouseDown(object sender, MouseEventArgs e)
@@ -404,7 +404,7 @@ namespace WindowsFormsApp1
             }
             e.Graphics.SetClip(ImgArea);
         }
-        private void buttonSelectRectCoulour_Click(object sender, EventArgs e)
+        private void buttonSelectRectColour_Click(object sender, EventArgs e)
         {
             ColorDialog colorBox = new ColorDialog();
             colorBox.AllowFullOpen = false;
@@ -849,7 +849,7 @@ namespace WindowsFormsApp1
                     }
                     if (receiptTemplate.BackgroundHex == "")
                     {
-                        receiptBacgroundPb.Image = receiptTemplate.BackgroundImg;
+                        receiptBackgroundPb.Image = receiptTemplate.BackgroundImg;
                     }
                     buttonShowTemplate.Enabled = true;
                 }
@@ -859,7 +859,7 @@ namespace WindowsFormsApp1
 
         private void buttonBackgroundSelect_Click(object sender, EventArgs e)
         {
-            if (bacground_colour_radioBtn.Checked)
+            if (background_colour_radioBtn.Checked)
             {
                 ColorDialog colorBox = new ColorDialog();
                 colorBox.AllowFullOpen = false;
@@ -867,21 +867,21 @@ namespace WindowsFormsApp1
                 colorBox.Color = markerColour.BackColor;
                 if (colorBox.ShowDialog() == DialogResult.OK)
                 {
-                    Bitmap bb = new Bitmap(receiptBacgroundPb.Width, receiptBacgroundPb.Height);
+                    Bitmap bb = new Bitmap(receiptBackgroundPb.Width, receiptBackgroundPb.Height);
                     using (Graphics g = Graphics.FromImage(bb))
                     {
                         using (SolidBrush brush = new SolidBrush(colorBox.Color))
                         {
-                            g.FillRectangle(brush, 0, 0, receiptBacgroundPb.Width, receiptBacgroundPb.Height);
-                            receiptBacgroundPb.Image = bb;
-                            receiptBacgroundPb.Refresh();
+                            g.FillRectangle(brush, 0, 0, receiptBackgroundPb.Width, receiptBackgroundPb.Height);
+                            receiptBackgroundPb.Image = bb;
+                            receiptBackgroundPb.Refresh();
                             receiptTemplate.BackgroundImg = bb;
                         }
                     }
 
                 }
             }
-            if (bacground_image_radioBtn.Checked)
+            if (background_image_radioBtn.Checked)
             {
                 opfldlg.Filter = "Images (*.bmp;*.jpg;*.png)|*.bmp;*.jpg;*.png|All files (*.*)|*.*";
                 opfldlg.Multiselect = false;
@@ -890,8 +890,8 @@ namespace WindowsFormsApp1
                 if (opfldlg.ShowDialog() == DialogResult.OK)
                 {
                     Bitmap img = new Bitmap(@opfldlg.FileName);
-                    receiptBacgroundPb.Image = img;
-                    receiptBacgroundPb.Refresh();
+                    receiptBackgroundPb.Image = img;
+                    receiptBackgroundPb.Refresh();
                     receiptTemplate.BackgroundImg = img;
                 }
             }
