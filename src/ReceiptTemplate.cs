@@ -207,15 +207,15 @@ public class ReceiptTemplate
 
 
 
-            if (this.Noise.Equals(1)) image = WatermarkImage(bmpNewTemplate, "wrinkled.jpg", r);
-            if (this.Noise.Equals(2)) image = WatermarkImage(bmpNewTemplate, "flash.jpg", r);
+            if (this.Noise.Equals(1)) image = WatermarkImage(image, "wrinkled.jpg", r);
+            if (this.Noise.Equals(2)) image = WatermarkImage(image, "flash.jpg", r);
 
             if (this.Noise.Equals(3))
             {
-                image = WatermarkImage(bmpNewTemplate, "wrinkled.jpg", r);
-                image = WatermarkImage(bmpNewTemplate, "flash.jpg", r);
+                image = WatermarkImage(image, "wrinkled.jpg", r);
+                image = WatermarkImage(image, "flash.jpg", r);
             }
-            int paramAngle = r.Next(this.RotationMin, this.RotationMax);
+            int paramAngle = r.Next(Math.Min(this.RotationMin, this.RotationMax), Math.Max(this.RotationMin, this.RotationMax) + 1);
             float angle = paramAngle;
             bool Overlayed = true;
             if (!this.RotationMin.Equals(0) || !this.RotationMax.Equals(0))
@@ -253,9 +253,9 @@ public class ReceiptTemplate
                         int XOffset = w / r.Next(2, 10);
                         int YOffset = h / r.Next(2, 10);
 
-                        using (Bitmap temp = new Bitmap(this.BackgroundImg, new Size(w + XOffset, h + YOffset)))
+                        using (Bitmap temp = new Bitmap(this.BackgroundImg, new Size(w + XOffset, h + YOffset)), unrotated = image)
                         {
-                            image = new Bitmap(RotateBitmap(image, angle, temp, XOffset, YOffset));
+                            image = new Bitmap(RotateBitmap(unrotated, angle, temp, XOffset, YOffset));
                              Overlayed = false;
 
                             temp.Dispose();
@@ -285,6 +285,7 @@ public class ReceiptTemplate
                         this.saveAnnotations(name, paramAngle.ToString(), image.Width + XOffset, image.Height + YOffset);
                     }
                 }
+                image.Dispose();
                 return;               
             }
 

@@ -181,7 +181,7 @@ namespace WindowsFormsApp1 {
 
 					System.Random rnd = new System.Random ();
 
-					int productCount = rnd.Next (child.CandidateRangeMin, child.CandidateRangeMax);
+					int productCount = rnd.Next (child.CandidateRangeMin, child.CandidateRangeMax + 1);
 					productSet = "";
 					double randomPrice = 0.0;
 					List<double> newPrices = new List<double> ();
@@ -233,7 +233,7 @@ namespace WindowsFormsApp1 {
 
 			using (g) {
 
-				g.DrawString (GeneratedText, textFont, new SolidBrush (Color.Black), rect);
+				g.DrawString (GeneratedText, textFont, Brushes.Black, rect);
 
 				StringFormat stringFormat = new StringFormat (formatFlags) { FormatFlags = formatFlags };
 
@@ -242,6 +242,7 @@ namespace WindowsFormsApp1 {
 				stringFormat.SetTabStops (0, newTabSize);
 
 				StringSize = g.MeasureString (GeneratedText + "\n", textFont, layoutSize, stringFormat);
+				stringFormat.Dispose ();
 				g.Dispose ();
 			}
 
@@ -279,12 +280,12 @@ namespace WindowsFormsApp1 {
 				}
 
 
-				graphics.FillRectangle (new SolidBrush (Color.White), rect);
+				graphics.FillRectangle (Brushes.White, rect);
 
 				if (GeneratedText != null) {
-					graphics.DrawString (GeneratedText + "\n", textFont, new SolidBrush (Color.Black), rect, stringFormat);
+					graphics.DrawString (GeneratedText + "\n", textFont, Brushes.Black, rect, stringFormat);
 				} else {
-					graphics.DrawString (BaseImageText + "\n", textFont, new SolidBrush (Color.Black), rect, stringFormat);
+					graphics.DrawString (BaseImageText + "\n", textFont, Brushes.Black, rect, stringFormat);
 				}
 
 
@@ -295,6 +296,7 @@ namespace WindowsFormsApp1 {
 				postProcessed = new Bitmap (bitmap);
                 
                 graphics.Flush ();
+				stringFormat.Dispose ();
 				textFont.Dispose ();
 				graphics.Dispose ();
 			}
@@ -315,7 +317,7 @@ namespace WindowsFormsApp1 {
                 Match letterMatch = letterRegex.Match(elements[0]);
 
                 if (amountMatch.Success == false || letterMatch.Success == false) {
-                    break;
+                    continue;
                 }
 
                 if (GeneratedText != null) {

@@ -85,6 +85,10 @@ public class GenerateTests
             string total = Regex.Match(json, "\"Printed Text\":\"TOTAL \\\\t([1-9]\\d*)\\.00").Groups[1].Value;
             Assert.Contains("\"Candidate\":\"" + total + "\"", json);
         }
+
+        TemplateSegment footer = Segment(150, 40, SegmentType.FOOTER, "KOPA APMAKSAI 5,00");
+        footer.updateGrandTotal(12, Segment(155, 20, SegmentType.FOOTER, "KOPA APMAKSAI 5,00", "GRAND_TOTAL"));
+        Assert.Equal("KOPA APMAKSAI \t12.00", footer.GeneratedText); // the label's two words stay
     }
 
     [Fact]
@@ -149,6 +153,10 @@ public class GenerateTests
         template.BackgroundImg = new Bitmap(40, 40);
         Dictionary<string, object> overlaid = Generated(template, out size);
         Assert.Equal(new object[] { size.Width.ToString(), size.Height.ToString() }, new[] { overlaid["Width"], overlaid["Height"] });
+
+        template.RotationMin = 6;
+        template.RotationMax = 5; // a range typed high to low
+        Assert.Contains(Generated(template, out size)["ActualRotation"], new[] { "5", "6" });
     }
 
     [Fact]
