@@ -192,7 +192,10 @@ namespace WindowsFormsApp1
                         command.Parameters.Add("@toDeleteSubtypeId", OleDbType.Integer).Value = int.Parse(subTypeId);
                         OleDbDataAdapter subtypedel = new OleDbDataAdapter();
                         subtypedel.DeleteCommand = command;
-                        command.ExecuteNonQuery();
+                        if (command.ExecuteNonQuery() == 0) // a locked subtype matches no row
+                        {
+                            throw new InvalidOperationException();
+                        }
                     }
                     catch (Exception)
                     {

@@ -108,10 +108,11 @@ namespace WindowsFormsApp1
 
             if (opfldlg.ShowDialog() == DialogResult.OK)
             {
-                Bitmap img = new Bitmap(@opfldlg.FileName);
-                Mat des = BitmapToMat(img);
-
-                RemoveColours(des);
+                using (Bitmap img = new Bitmap(@opfldlg.FileName))
+                using (Mat des = BitmapToMat(img))
+                {
+                    RemoveColours(des);
+                }
 
                 workingAreaPb.Refresh();
                 tabControl1.Visible = true;
@@ -120,7 +121,10 @@ namespace WindowsFormsApp1
         }
         public static Bitmap MatToBitmap(Mat image)
         {
-            return new Bitmap(image.ToBitmap());
+            using (Bitmap converted = image.ToBitmap())
+            {
+                return new Bitmap(converted);
+            }
         }
 
         public static Mat BitmapToMat(Bitmap image)
@@ -337,7 +341,7 @@ namespace WindowsFormsApp1
 
                 bm = new Bitmap(OriginalImage);
 
-                Pen p = new Pen(markerColour.BackColor);
+                using (Pen p = new Pen(markerColour.BackColor))
                 using (Graphics g = Graphics.FromImage(bm))
                 {
                     selectionAreaDrawn = new Rectangle(Math.Min(X0, X1),
@@ -718,6 +722,7 @@ namespace WindowsFormsApp1
                                 break;
                         }
                         g.DrawRectangle(p, seg.RegionRect);
+                        p.Dispose();
                     }
                     g.Flush();
                     g.Dispose();
@@ -834,9 +839,11 @@ namespace WindowsFormsApp1
                     {
                         case 1:
                             noise1.Checked = true;
+                            noise2.Checked = false;
                             break;
                         case 2:
                             noise2.Checked = true;
+                            noise1.Checked = false;
                             break;
                         case 3:
                             noise1.Checked = true;

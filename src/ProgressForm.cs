@@ -595,7 +595,7 @@ namespace WindowsFormsApp1
 
         private void loadTemplate_Click(object sender, EventArgs e)
         {
-            if (!selectedRow.Equals(-1))
+            if (selectedRow >= 0 && selectedRow < templateNames.Count)
             {
                 receiptTemplate = loadTemplateFromDb(templateNames.ElementAt(selectedRow));
 
@@ -614,29 +614,30 @@ namespace WindowsFormsApp1
         private void deleteTemplate_Click(object sender, EventArgs e)
         {
             
-            if (!selectedRow.Equals(-1))
+            if (selectedRow >= 0 && selectedRow < templateNames.Count)
             {
                 
                 DialogResult dialogResult = MessageBox.Show("Vai tiešām vēlaties dzēst izvēlēto veidni?", "Apstiprināt dzēšanu", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
                 if (dialogResult == DialogResult.OK)
                 {
-                    OleDb.OleDbConnection oConn;
-                    oConn = new OleDb.OleDbConnection(conString);
-                    oConn.Open(); //open the connection
-
-                    var templateToDelete = templateNames.ElementAt(selectedRow).Value;
-                    if (!string.IsNullOrEmpty(templateToDelete))
+                    using (OleDb.OleDbConnection oConn = new OleDb.OleDbConnection(conString))
                     {
-                        OleDb.OleDbCommand oCmd = new OleDb.OleDbCommand("DELETE FROM TEMPLATE WHERE TEMPLATE_NAME = ? ", oConn);
-                        oCmd.Parameters.Add("@templateToDelete", System.Data.OleDb.OleDbType.BSTR).Value = templateToDelete;
+                        oConn.Open(); //open the connection
+
+                        var templateToDelete = templateNames.ElementAt(selectedRow).Value;
+                        if (!string.IsNullOrEmpty(templateToDelete))
+                        {
+                            OleDb.OleDbCommand oCmd = new OleDb.OleDbCommand("DELETE FROM TEMPLATE WHERE TEMPLATE_NAME = ? ", oConn);
+                            oCmd.Parameters.Add("@templateToDelete", System.Data.OleDb.OleDbType.BSTR).Value = templateToDelete;
 
 
-                        OleDb.OleDbDataAdapter oAdapter = new OleDb.OleDbDataAdapter();
-                        oAdapter.DeleteCommand = oCmd;
-                        oCmd.ExecuteNonQuery();
+                            OleDb.OleDbDataAdapter oAdapter = new OleDb.OleDbDataAdapter();
+                            oAdapter.DeleteCommand = oCmd;
+                            oCmd.ExecuteNonQuery();
 
+                        }
+                        oConn.Close();
                     }
-                    oConn.Close();
                     populateGridContents();
                 }
             } 

@@ -74,14 +74,19 @@ static class App
         }
     }
 
+    // The captions of the dialogs that Answer has answered since it last started.
+    public static System.Collections.Generic.List<string> Answered = new System.Collections.Generic.List<string>();
+
     // Answers every modal dialog that opens while it runs with its default button (OK, Open), as a user would.
     public static Timer Answer()
     {
+        Answered.Clear();
         Timer timer = new Timer { Interval = 200 };
         timer.Tick += (s, e) =>
         {
-            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.AcceptButton != null).ToList())
             {
+                Answered.Add(form.Text);
                 form.AcceptButton.PerformClick();
             }
         };

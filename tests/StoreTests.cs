@@ -52,6 +52,31 @@ public class StoreTests
         Assert.Equal(saved.TemplateSegments[1].RegionRect.Size, loaded.TemplateSegments[1].BaseImage.Size);
     }
 
+    [SkippableFact]
+    public void LoadingATemplateRestoresTheFormsNoiseTicks()
+    {
+        Skip.IfNot(System.Environment.Is64BitProcess, FormTests.X64);
+        Save("Veikals"); // noise 2, "flash"
+        Form1 form = App.Uploaded();
+        CheckBox wrinkled = App.Get<CheckBox>(form, "noise1");
+        wrinkled.Checked = true;
+        Timer load = new Timer { Interval = 100 };
+        load.Tick += (s, e) =>
+        {
+            load.Stop();
+            ProgressForm dialog = Application.OpenForms.OfType<ProgressForm>().Single();
+            App.Click(dialog, "loadTemplate_Click"); // its first row
+            dialog.Close();
+        };
+        load.Start();
+        using (App.Answer())
+        {
+            App.Click(form, "Progress_load_Click");
+        }
+        Assert.Equal(2, App.Template(form).Noise);
+        Assert.False(wrinkled.Checked);
+    }
+
     [Fact]
     public void ADeletedTemplateIsGoneFromTheList()
     {
@@ -64,6 +89,7 @@ public class StoreTests
         using (App.Answer())
         {
             App.Get<Button>(dialog, "deleteTemplate").PerformClick();
+            App.Get<Button>(dialog, "deleteTemplate").PerformClick(); // the clicked row is gone: nothing to delete
         }
         Assert.Equal(new[] { "Pirmais" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
         Assert.Equal(6, App.Count("SELECT COUNT(*) FROM SEGMENT"));
@@ -114,6 +140,8 @@ public class StoreTests
     {
         Save("Veikals");
         App.Seed("HEADER", "UNUSED", "a", "b");
+        App.Seed("HEADER", "LOCKED", "c");
+        Assert.Equal(1, App.Count("UPDATE SUBTYPES SET LOCKED = TRUE WHERE SUBTYPE_NAME = 'LOCKED'; SELECT changes()"));
         DbSubtypesAdmin admin = new DbSubtypesAdmin();
         ListBox list = App.Get<ListBox>(admin, "subtypeList");
         using (App.Answer())
@@ -122,9 +150,12 @@ public class StoreTests
             App.Click(admin, "dropSubtype_Click");
             list.SelectedItem = "SHOP_NAME";
             App.Click(admin, "dropSubtype_Click");
+            list.SelectedItem = "LOCKED";
+            App.Click(admin, "dropSubtype_Click");
         }
-        Assert.Equal(new[] { "SHOP_NAME" }, list.Items.Cast<string>());
-        Assert.Equal(2, App.Count("SELECT COUNT(*) FROM HEADER"));
+        Assert.Equal(new[] { "SHOP_NAME", "LOCKED" }, list.Items.Cast<string>());
+        Assert.Equal(2, App.Answered.Count(caption => caption == "Kļūda")); // both refusals are told
+        Assert.Equal(3, App.Count("SELECT COUNT(*) FROM HEADER"));
         Assert.Equal(0, App.Count("SELECT COUNT(*) FROM SUBTYPES WHERE SUBTYPE_NAME = 'UNUSED'"));
     }
 }
